@@ -1,0 +1,10 @@
+namespace DiamondCaves.menu
+{
+    interface IHighlightable
+    {
+        /// <summary>
+        /// Draws this item's highlight on top of its normal appearance.
+        /// </summary>
+        void DrawHighlight();
+    }
+}
