@@ -1,6 +1,5 @@
-using dcTester;
+using static DiamondCaves.gameEngine.dcTester;
 using System.IO;
-using static DiamondCaves.dcConsts;
 using static DiamondCaves.gameEngine.dcMap;
 
 namespace DiamondCaves.gameEngine

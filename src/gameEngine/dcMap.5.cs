@@ -1,8 +1,6 @@
 namespace DiamondCaves.gameEngine
 {
   using global::System;
-  using dc5Droid.Resources;
-  using UI;
 
   partial class dcMap
   {

@@ -1,4 +1,3 @@
-using DiamondCaves.gameEngine.GameObjects;
 using static DiamondCaves.gameEngine.dcConsts;
 using static DiamondCaves.gameEngine.dcSound;
 using Microsoft.Xna.Framework;

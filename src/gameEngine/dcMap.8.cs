@@ -1,7 +1,4 @@
-using DiamondCaves.caveConst;
-using DiamondCaves.fast;
 
-using static DiamondCaves.caveConst.iPhoneSet;
 
 namespace DiamondCaves.gameEngine
 {

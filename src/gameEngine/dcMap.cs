@@ -1,5 +1,4 @@
 using System;
-using data;
 
 namespace DiamondCaves.gameEngine
 {

@@ -1,4 +1,3 @@
-using Game1 = DiamondCaves.MonoGame1;
 
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;

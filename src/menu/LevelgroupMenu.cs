@@ -4,7 +4,7 @@ namespace DiamondCaves.menu
     using System.Linq;
     using System.Text;
     using DiamondCaves.gameEngine;
-    using DiamondCaves.menuHelper;
+    using DiamondCaves.menu.menuHelper;
     using Microsoft.Xna.Framework;
     using Microsoft.Xna.Framework.Graphics;
 

@@ -1,7 +1,7 @@
 using System;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using menuHelper;
+using DiamondCaves.menu.menuHelper;
 using DiamondCaves.gameEngine;
 using Microsoft.Xna.Framework.Input;
 

@@ -1,9 +1,8 @@
 using System;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using menuHelper;
+using DiamondCaves.menu.menuHelper;
 using DiamondCaves.gameEngine;
-using Android.Views;
 
 namespace DiamondCaves.menu
 {

@@ -1,5 +1,5 @@
 using DiamondCaves.gameEngine;
-using menuHelper;
+using DiamondCaves.menu.menuHelper;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using System;
