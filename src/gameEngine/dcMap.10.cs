@@ -1212,5 +1212,51 @@ namespace DiamondCaves.gameEngine
                 }
             }
         }
+
+        /// <summary>
+        /// update Map.fMap and SearchMap after the red light gates were switched
+        /// </summary>
+        internal void LightrChanged()
+        {
+            LightrBlockChanged();
+            LightGatesChanged(LightrActive, 57, 66, 8130, 8131, 8134, 8135, 8138, 8139);
+        }
+
+        /// <summary>
+        /// update Map.fMap and SearchMap after the blue light gates were switched
+        /// </summary>
+        internal void LightbChanged()
+        {
+            LightbBlockChanged();
+            LightGatesChanged(LightbActive, 59, 68, 8132, 8133, 8136, 8137, 8138, 8139);
+        }
+
+        /// <summary>
+        /// As LightgChanged: while the light is on, its gates (Feld class feldOn) and the mixed
+        /// gates of its colour are flagged in SearchMap; while it is off, they (Special class
+        /// specialOff) are cleared to 20000.
+        /// </summary>
+        void LightGatesChanged(bool active, short feldOn, short specialOff, params short[] mixed)
+        {
+            for (int y = 0; y <= Map.fMapHeight; ++y)
+            {
+                for (int x = 0; x <= Map.fMapWidth; ++x)
+                {
+                    short tmpZahl = Map.fMap[x, y];
+                    if (active)
+                    {
+                        if (Feld.Test(tmpZahl) == feldOn || (Feld.Test(tmpZahl) == 61 && System.Array.IndexOf(mixed, tmpZahl) >= 0))
+                        {
+                            SearchMap.fSearchMap[x, y] = true;
+                        }
+                    }
+                    else if (Special.Test(tmpZahl) == specialOff || (Special.Test(tmpZahl) == 70 && System.Array.IndexOf(mixed, tmpZahl) >= 0))
+                    {
+                        Map.fMap[x, y] = 20000;
+                        SearchMapExplo(x, y);
+                    }
+                }
+            }
+        }
     }
 }

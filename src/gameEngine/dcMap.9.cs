@@ -119,8 +119,19 @@ namespace DiamondCaves.gameEngine {
     internal event SimpleBoolEvent OnCanTurn;
     internal bool CanTurn { get { return OnCanTurn (); } }
 
+    // a player asks for a turn of the map; the game loop carries out nextTurn
+    internal void StartTurnLeft () { nextTurn = TurnType.left; }
+    internal void StartTurnRight () { nextTurn = TurnType.right; }
+    internal void StartTurn180 () { nextTurn = TurnType.turn180; }
+
     internal event GetCoordinateEvent OnIsVisible;
     internal bool IsVisible (int x, int y) { return OnIsVisible (x, y); }
+
+    // sounds of the map; a map without sound (a copy) plays none
+    internal void NewSoundVisible (int id, int x, int y) { if (mySound != null && IsVisible (x, y)) mySound.PlayGameSample (id); }
+    internal void NewSoundAlways (int id) { if (mySound != null) mySound.PlayGameSample (id); }
+    internal void NewSoundAlways (int id, int x, int y) { NewSoundAlways (id); }
+    internal void NoSound (int id) { if (mySound != null) mySound.StopSample (id); }
 
     internal event GetDistanceEvent OnGetDistance;
 
