@@ -129,7 +129,7 @@ namespace DiamondCaves.gameEngine
             dcLevelgroup.LoadLevelGroupError error;
 
             fMainGrp = new dcLevelgroup(this, myReader, out error);
-            if (error != dcLevelgroup.LoadLevelGroupError.none)
+            if (error != dcLevelgroup.LoadLevelGroupError.lvgOK)
             {
                 return false;
             }
@@ -138,7 +138,7 @@ namespace DiamondCaves.gameEngine
                 return false;
             }
             fBonusGrp = new dcLevelgroup(this, myReader, out error);
-            if (error != dcLevelgroup.LoadLevelGroupError.none)
+            if (error != dcLevelgroup.LoadLevelGroupError.lvgOK)
             {
                 return false;
             }

@@ -30,6 +30,17 @@ namespace DiamondCaves.gameEngine
             return Math.Min(Math.Max(value, min), max);
         }
 
+        /// <summary>
+        /// Keeps a block code read from a file for a map of the given kind among the codes the
+        /// tile tables know (0..dcConsts.highBlock); any other code becomes an empty cell.
+        /// </summary>
+        internal static short CorrectBlock(short block, dcBlock.Block kind)
+        {
+            if (block < 0 || block > dcConsts.highBlock)
+                return dcConsts.Empty;
+            return block;
+        }
+
         internal abstract void Sleep(int milliseconds);
         internal abstract void StartThread(Action method);
         internal abstract void CallUrl(string url);
