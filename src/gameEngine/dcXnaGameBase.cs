@@ -1475,7 +1475,7 @@ namespace DiamondCaves.gameEngine
         /// </summary>
         private void myPlayMenu_OnNextLevel(object sender, dcEvent e)
         {
-            if (LevelgroupMenu.myLevelgroupMenu.NextLevelAvailable == LevelgroupMenu.NextLevelMode.availableInGroup)
+            if (LevelgroupMenu.myLevelgroupMenu.NextLevelAvailable == dcLevelgroup.NextLevelStatus.CanPlay)
             {
                 if ((LevelgroupMenu.myLevelgroupMenu.SelectedLevel.LevelIndex + 1 >= 4) &&
                     (myProgress.IsCollectionBought(LevelgroupMenu.myLevelgroupMenu.Collection.ID) == false))

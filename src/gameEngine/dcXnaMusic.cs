@@ -31,7 +31,7 @@ namespace DiamondCaves.gameEngine
         protected Song mySong;
         internal override void LoadContent(Microsoft.Xna.Framework.Content.ContentManager Content, float initialVolume)
         {
-            mySong = Content.Load<Song>("music\\Seeker3");
+            mySong = Content.Load<Song>("music/Seeker3");
             Volume = initialVolume;
         }
         protected bool starting = false;

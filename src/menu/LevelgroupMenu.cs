@@ -559,7 +559,7 @@ namespace DiamondCaves.menu
         //-------------------------------------------------------
         internal void GotoNextLevel()
         {
-            if (NextLevelAvailable == dcLevelgroup.NextLevelStatus.Unlocked) 
+            if (NextLevelAvailable == dcLevelgroup.NextLevelStatus.CanPlay) 
             {
                 if (isColBought || (selectedGroup.IsBonus && selectedLevelIndex < 1) || (!selectedGroup.IsBonus && selectedLevelIndex < 4))
                 {

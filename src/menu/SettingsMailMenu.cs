@@ -373,7 +373,7 @@ namespace DiamondCaves.menu
                     case click_edit1:
                         // Input only starts when the keyboard is not already showing, so a second
                         // tap cannot start another input on top of the first.
-                        if (KeyboardMode == dcKeyboardMenu.KeypadMode.notVisible)
+                        if (KeyboardMode == dcKeyboardMenu.KeypadMode.hidden)
                         {
                             inputUpper = true;
                             // 4 is the minimum length given to the keyboard, and it matches the
@@ -383,7 +383,7 @@ namespace DiamondCaves.menu
                         }
                         return true;
                     case click_edit2:
-                        if (KeyboardMode == dcKeyboardMenu.KeypadMode.notVisible)
+                        if (KeyboardMode == dcKeyboardMenu.KeypadMode.hidden)
                         {
                             inputUpper = false;
                             StartInput(4, maxLen2, edit2text, inputMode2);

@@ -423,7 +423,7 @@ namespace DiamondCaves.menu {
 					case click_musicMinus:
 						// The volume, zoom and speed buttons do nothing while the keyboard or icon
 						// picker is open, but still return true so the click counts as handled.
-						if((KeyboardMode==dcKeyboardMenu.KeypadMode.invisible)&&(IconMode==dcKeyboardMenu.IconState.Invisible)) {
+						if((KeyboardMode==dcKeyboardMenu.KeypadMode.hidden)&&(IconMode==dcIconMenu.IconState.Invisible)) {
 							// The old volume is kept so that music is stopped only when this step
 							// reaches zero. Below that, the new volume is only passed on.
 							float volume=dcXnaGameBase.myPrefs.MusicVolume;
@@ -437,7 +437,7 @@ namespace DiamondCaves.menu {
 						}
 						return true;
 					case click_musicPlus:
-						if((KeyboardMode==dcKeyboardMenu.KeypadMode.invisible)&&(IconMode==dcKeyboardMenu.IconState.Invisible)) {
+						if((KeyboardMode==dcKeyboardMenu.KeypadMode.hidden)&&(IconMode==dcIconMenu.IconState.Invisible)) {
 							float volume=dcXnaGameBase.myPrefs.MusicVolume;
 							if(dcXnaGameBase.myPrefs.IncMusicVolume()) {
 								music.Text=dcXnaGameBase.myPrefs.MusicVolInt.ToString()+" %";
@@ -451,7 +451,7 @@ namespace DiamondCaves.menu {
 						}
 						return true;
 					case click_soundMinus:
-						if((KeyboardMode==dcKeyboardMenu.KeypadMode.invisible)&&(IconMode==dcKeyboardMenu.IconState.Invisible)) {
+						if((KeyboardMode==dcKeyboardMenu.KeypadMode.hidden)&&(IconMode==dcIconMenu.IconState.Invisible)) {
 							if(dcXnaGameBase.myPrefs.DecSoundVolume()) {
 								sound.Text=dcXnaGameBase.myPrefs.SoundVolInt.ToString()+" %";
 								// Sound is turned off at zero and on otherwise, and a sample is
@@ -463,7 +463,7 @@ namespace DiamondCaves.menu {
 						}
 						return true;
 					case click_soundPlus:
-						if((KeyboardMode==dcKeyboardMenu.KeypadMode.invisible)&&(IconMode==dcKeyboardMenu.IconState.Invisible)) {
+						if((KeyboardMode==dcKeyboardMenu.KeypadMode.hidden)&&(IconMode==dcIconMenu.IconState.Invisible)) {
 							if(dcXnaGameBase.myPrefs.IncSoundVolume()) {
 								sound.Text=dcXnaGameBase.myPrefs.SoundVolInt.ToString()+" %";
 								dcXnaGameBase.mySound.SoundEnabled=dcXnaGameBase.myPrefs.SoundVolume>0;
@@ -473,7 +473,7 @@ namespace DiamondCaves.menu {
 						}
 						return true;
 					case click_zoomMinus:
-						if((KeyboardMode==dcKeyboardMenu.KeypadMode.invisible)&&(IconMode==dcKeyboardMenu.IconState.Invisible)) {
+						if((KeyboardMode==dcKeyboardMenu.KeypadMode.hidden)&&(IconMode==dcIconMenu.IconState.Invisible)) {
 							if(dcXnaGameBase.myPrefs.DecZoom()) {
 								zoom.Text=dcXnaGameBase.myPrefs.ZoomStr;
 								// In a running game the play screen has to adjust to the new zoom
@@ -485,7 +485,7 @@ namespace DiamondCaves.menu {
 						}
 						return true;
 					case click_zoomPlus:
-						if((KeyboardMode==dcKeyboardMenu.KeypadMode.invisible)&&(IconMode==dcKeyboardMenu.IconState.Invisible)) {
+						if((KeyboardMode==dcKeyboardMenu.KeypadMode.hidden)&&(IconMode==dcIconMenu.IconState.Invisible)) {
 							if(dcXnaGameBase.myPrefs.IncZoom()) {
 								zoom.Text=dcXnaGameBase.myPrefs.ZoomStr;
 								if(fromGame) {
@@ -495,14 +495,14 @@ namespace DiamondCaves.menu {
 						}
 						return true;
 					case click_speedMinus:
-						if((KeyboardMode==dcKeyboardMenu.KeypadMode.invisible)&&(IconMode==dcKeyboardMenu.IconState.Invisible)) {
+						if((KeyboardMode==dcKeyboardMenu.KeypadMode.hidden)&&(IconMode==dcIconMenu.IconState.Invisible)) {
 							if(dcXnaGameBase.myPrefs.DecSpeed()) {
 								UpdateSpeedText();
 							}
 						}
 						return true;
 					case click_speedPlus:
-						if((KeyboardMode==dcKeyboardMenu.KeypadMode.invisible)&&(IconMode==dcKeyboardMenu.IconState.Invisible)) {
+						if((KeyboardMode==dcKeyboardMenu.KeypadMode.hidden)&&(IconMode==dcIconMenu.IconState.Invisible)) {
 							if(dcXnaGameBase.myPrefs.IncSpeed()) {
 								UpdateSpeedText();
 							}

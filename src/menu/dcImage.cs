@@ -252,7 +252,7 @@ namespace DiamondCaves.menu
                 // The highlight circle is stretched to this image's rect, and its alpha comes from
                 // the colors table indexed by half the highlight counter, which produces the fade.
                 dcXnaGameBase.spriteBatch.Draw(highlightTexturePart.texture, rect, highlightTexturePart.rect,
-                    new Color(255, 255, 255, colors[highlight / 2]));
+                    new Color(255, 255, 255, (int)colors[highlight / 2]));
             }               
         }
     }
