@@ -531,6 +531,7 @@ namespace DiamondCaves.gameEngine
             {
                 LeaderboardCollectionEntry res = new LeaderboardCollectionEntry();
                 collections.Add(collectionId, res);
+                GetCollectionByGuid(collectionId)?.SetLeaderboardEntry(res);
                 return res;
             }
         }

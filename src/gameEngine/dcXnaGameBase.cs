@@ -1928,8 +1928,10 @@ namespace DiamondCaves.gameEngine
                     }
                 }
 
-                // Reports success to the buy menu even when the answer was not purchased.
-                BuyCollectionMenu.myBuyCollectionMenu.ShowCollectionBought();
+                if (e.error == dcTransactions.TransactionError.Purchased)
+                    BuyCollectionMenu.myBuyCollectionMenu.ShowCollectionBought();
+                else
+                    BuyCollectionMenu.myBuyCollectionMenu.ShowBuyError();
             }
             else
             {

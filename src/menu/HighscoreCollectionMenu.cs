@@ -75,7 +75,7 @@ namespace DiamondCaves.menu
         internal void RefreshCollection(dcCollection col)
         {
             myCollection = col;
-            ShowScores(col.NameE, col.LeaderboardError, col.GetLeaderboardHighscore(), col.LeaderboardRank, col.LeaderboardCount, col.TotalScore);
+            ShowScores(dcXnaGameBase.myPrefs.German ? col.NameD : col.NameE, col.LeaderboardError, col.GetLeaderboardHighscore(), col.LeaderboardRank, col.LeaderboardCount, col.TotalScore);
         }
 
         /// <summary>

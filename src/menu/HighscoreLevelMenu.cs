@@ -23,7 +23,7 @@ namespace DiamondCaves.menu
         /// </summary>
         internal void RefreshLevel(dcLevel lvl)
         {
-            string caption = string.Format("{0} - {1}{2} {3}", lvl.Owner.Owner.NameE,
+            string caption = string.Format("{0} - {1}{2} {3}", dcXnaGameBase.myPrefs.German ? lvl.Owner.Owner.NameD : lvl.Owner.Owner.NameE,
                 lvl.Owner.IsBonus ? dcXnaGameBase.myLocalizer.GetString("LvlGrpMenu_Bonus") + " " : string.Empty,
                 dcXnaGameBase.myLocalizer.GetString("Menu_Level"), lvl.LevelIndex + 1);
             dcLeaderboard.LeaderboardCollectionEntry entry = lvl.highscoreEntry;

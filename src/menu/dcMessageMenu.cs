@@ -18,7 +18,7 @@ namespace DiamondCaves.menu
         private readonly dcRectCtrl msgShade;
         private readonly dcRectCtrl msgBox;
         private readonly dcLabel msgTitle;
-        private readonly List<dcLabel> msgLines;
+        private List<dcLabel> msgLines;
         private readonly dcImage msgOkBtn;
         private readonly dcImage msgCancelBtn;
         private readonly dcRotateImage msgWait;
@@ -68,11 +68,14 @@ namespace DiamondCaves.menu
         internal void SetMessageText(string title, params string[] lines)
         {
             msgTitle.Text = title;
-            msgLines.Clear();
+            // Answers of the store and the leaderboard set messages from their own threads, so the
+            // lines being drawn are replaced, not changed.
+            List<dcLabel> newLines = new List<dcLabel>();
             foreach (string line in lines)
             {
-                msgLines.Add(new dcLabel(-1, Vector2.Zero, line, ControlAlign.centerTop, dcXnaGfx.FontSize.small));
+                newLines.Add(new dcLabel(-1, Vector2.Zero, line, ControlAlign.centerTop, dcXnaGfx.FontSize.small));
             }
+            msgLines = newLines;
             LayoutMessage();
         }
 

@@ -9,29 +9,18 @@ using Xunit;
 namespace dc5Droid.Tests
 {
     /// <summary>
-    /// Buying a collection and the high score lists in the running program (the play flow's
-    /// RunningGame), clicked through on the game's own thread, so every click goes where
-    /// dcXnaGameBase wired it.
+    /// Buying a collection and the high score lists in the running program, clicked through on
+    /// the game's own thread, so every click goes where dcXnaGameBase wired it.
     /// </summary>
-    [Collection(nameof(PlayFlowMenuTests))]
+    [Collection(nameof(RunningGame))]
     public class BuyHighscoreMenuTests
     {
         private static readonly Guid starter = new Guid(dcLeaderboard.regGrp_starter);
-        private readonly PlayFlowMenuTests.RunningGame fGame;
+        private readonly RunningGame fGame;
 
-        public BuyHighscoreMenuTests(PlayFlowMenuTests.RunningGame game)
+        public BuyHighscoreMenuTests(RunningGame game)
         {
             fGame = game;
-        }
-
-        /// <summary>
-        /// Main menu Play (MainMenu's click_play_single, 3) and the one collection.
-        /// </summary>
-        private static void OpenCollection()
-        {
-            MainMenu.myMainMenu.ClickId(3, null);
-            CollectionListMenu.myCollectionListMenu.KeyMenuSelect();
-            Assert.Same(LevelgroupMenu.myLevelgroupMenu, dcXnaGameBase.myCurrentMenu);
         }
 
         [Fact]
@@ -39,7 +28,7 @@ namespace dc5Droid.Tests
         {
             BuyCollectionMenu buy = fGame.Run(() =>
             {
-                OpenCollection();
+                RunningGame.OpenCollection();
                 // The fifth level (LevelgroupMenu's id 100 + 4) is the first one to buy.
                 LevelgroupMenu.myLevelgroupMenu.ClickId(104, null);
                 Assert.Same(BuyCollectionMenu.myBuyCollectionMenu, dcXnaGameBase.myCurrentMenu);
@@ -79,7 +68,7 @@ namespace dc5Droid.Tests
         {
             fGame.Run(() =>
             {
-                OpenCollection();
+                RunningGame.OpenCollection();
                 // LevelgroupMenu's click_highscore
                 LevelgroupMenu.myLevelgroupMenu.ClickId(1, null);
                 HighscoreCollectionMenu collection = HighscoreCollectionMenu.myHighscoreCollectionMenu;

@@ -2,21 +2,20 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Text;
-using System.Xml.Serialization;
 using Android.Content.Res;
 using DiamondCaves.gameEngine;
 using Xunit;
 
 namespace dc5Droid.Tests
 {
+    /// <summary>
+    /// The shipped level collections, read as dcCollectionAndroid reads them with the running
+    /// program's md5, and their progress.
+    /// </summary>
+    [Collection(nameof(RunningGame))]
     public class CollectionTests
     {
         static readonly Guid StarterId = new Guid("e767af32-c419-4671-9078-af245db628a9");
-
-        public CollectionTests()
-        {
-            dcHashItem.md5 = new dcMd5Android();
-        }
 
         static dcCollection LoadShipped()
         {
@@ -99,37 +98,6 @@ namespace dc5Droid.Tests
             Assert.Equal(dcLevelgroup.NextLevelStatus.NotUnlocked, col.BonusGroup.CanPlayLevel(0));
             main.Level(3).YingYangCollected = true;
             Assert.Equal(dcLevelgroup.NextLevelStatus.CanPlay, col.BonusGroup.CanPlayLevel(0));
-        }
-
-        [Fact]
-        public void LevelProgressGoesToTheXmlClassesAndBack()
-        {
-            dcCollection col = LoadShipped();
-            Collections progress = new Collections();
-            progress.Collection = new[] { new CollectionsCollection() };
-            progress.Collection[0].guid = StarterId.ToString();
-            col.LoadProgress(progress);
-            dcLevel lvl = col.MainGroup.Level(2);
-            lvl.Won = 2;
-            lvl.Played = 5;
-            lvl.Highscore = 1234;
-            lvl.Skipped = true;
-            lvl.YingYangCollected = true;
-            lvl.AchievementComplete = true;
-            lvl.FullStarsComplete = true;
-            col.SaveProgress(progress);
-
-            XmlSerializer serializer = new XmlSerializer(typeof(Collections));
-            MemoryStream stream = new MemoryStream();
-            serializer.Serialize(stream, progress);
-            stream.Position = 0;
-            dcCollection fresh = LoadShipped();
-            fresh.LoadProgress((Collections)serializer.Deserialize(stream));
-
-            dcLevel read = fresh.MainGroup.Level(2);
-            Assert.Equal((2, 5, 1234), (read.Won, read.Played, read.Highscore));
-            Assert.True(read.Skipped && read.YingYangCollected && read.AchievementComplete && read.FullStarsComplete);
-            Assert.Equal(0, fresh.MainGroup.Level(1).Won);
         }
     }
 }

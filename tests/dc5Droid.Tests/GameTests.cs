@@ -7,9 +7,10 @@ using Xunit;
 namespace dc5Droid.Tests
 {
     /// <summary>
-    /// The game loop driven as the play screen drives it, on small levels, with the program's
-    /// renderer. Needs a display (Xvfb).
+    /// The game loop driven as the play screen drives it, on small levels, with a phone renderer
+    /// of its own on the running program's device.
     /// </summary>
+    [Collection(nameof(RunningGame))]
     public class GameTests
     {
         /// <summary>
@@ -22,36 +23,25 @@ namespace dc5Droid.Tests
             internal override bool KeyPressedGame(dcKeys key) { return Down.Contains(key); }
         }
 
-        static readonly object fGfxLock = new object();
-        static dcXnaGfx fGfx;
-
-        static dcXnaGfx Gfx()
-        {
-            lock (fGfxLock)
-            {
-                if (fGfx == null)
-                {
-                    Game game = new Game();
-                    GraphicsDeviceManager gdm = new GraphicsDeviceManager(game);
-                    ((IGraphicsDeviceManager)gdm).CreateDevice();
-                    fGfx = new dcGfxPhone(new SpriteBatch(game.GraphicsDevice), game.GraphicsDevice, gdm, false);
-                }
-                return fGfx;
-            }
-        }
-
+        static dcGfxPhone fGfx;
+        readonly RunningGame fRunning;
         readonly HeldKeys keys = new HeldKeys();
         dcXnaGame game;
         int won, lost;
 
+        public GameTests(RunningGame running)
+        {
+            fRunning = running;
+        }
+
         /// <summary>
         /// '#' steel, '.' empty, 'e' emerald, 'o' boulder, 'x' closed exit, 'P' the player's start.
-        /// The game is set up as PlayMenu.CreateGame and InitGame do and faded in.
+        /// The game is set up as PlayMenu.CreateGame and InitGame do, still fading in; on the
+        /// game's thread.
         /// </summary>
-        void Start(int time, params string[] rows)
+        void NewGame(int time, params string[] rows)
         {
-            dcTester.Init();
-            dcXnaGfx gfx = Gfx();
+            dcXnaGfx gfx = fGfx ??= GfxTests.LoadedGfx();
             dcXnaRandom rnd = new dcXnaRandom(1);
             dcMap lvl = new dcMap(rnd, null, rows[0].Length, rows.Length);
             int sx = 0, sy = 0;
@@ -73,6 +63,13 @@ namespace dc5Droid.Tests
             lvl.Time = time;
 
             game = new dcXnaGame(gfx, null, keys, rnd, true, false, false, dcHelper.language.english);
+            game.OnExitCoinTimerChanged += gfx.OnExitCoinTimerChanged;
+            game.OnAcidTimerChanged += gfx.OnAcidTimerChanged;
+            game.OnMine2TimerChanged += gfx.OnMine2TimerChanged;
+            game.OnTeleportTimerChanged += gfx.OnTeleportTimerChanged;
+            game.OnRepTimerChanged += gfx.OnRepTimerChanged;
+            game.OnBoxAnimTimerChanged += gfx.OnBoxAnimTimerChanged;
+            game.OnYingYangTimerChanged += gfx.OnYingYangTimerChanged;
             game.MyMap.OnDoLight += gfx.OnDoLight;
             game.MyMap.OnTurnChange += gfx.OnTurnChange;
             game.MyMap.OnCanTurn += game.OnCanTurn;
@@ -91,7 +88,15 @@ namespace dc5Droid.Tests
             gfx.CreateScreens(game.MyPlayer);
             game.ResetGame(lvl, sx, sy, -1, -1, 1, 48, false, 10, false, false);
             game.PrepareExtras(null, false, false, false, false);
-            Run(() => game.Zustand == dcGame.tZustand.normal, 100);
+        }
+
+        /// <summary>
+        /// The game set up and faded in.
+        /// </summary>
+        void Start(int time, params string[] rows)
+        {
+            NewGame(time, rows);
+            Assert.True(Run(() => game.Zustand == dcGame.tZustand.normal, 100));
         }
 
         /// <summary>
@@ -111,54 +116,95 @@ namespace dc5Droid.Tests
         [Fact]
         public void PlayerTakesGemThenExitOpensAndEnteringItWins()
         {
-            Start(100, "#####", "#Pex#", "#####");
-            keys.Down.Add(dcInput.dcKeys.Right1);
+            fRunning.Run(() =>
+            {
+                Start(100, "#####", "#Pex#", "#####");
+                keys.Down.Add(dcInput.dcKeys.Right1);
 
-            Assert.True(Run(() => game.MyMap.Emeralds == 0, 40));
-            Assert.Equal(3, game.MyMap.Score);
-            Assert.True(Run(() => game.MyMap.Map.fMap[3, 1] == 2600, 20));
-            Assert.True(Run(() => won == 1, 40));
-            Assert.Equal(dcGame.tZustand.Gewonnen, game.Zustand);
-            Assert.Equal(0, lost);
+                Assert.True(Run(() => game.MyMap.Emeralds == 0, 40));
+                Assert.Equal(3, game.MyMap.Score);
+                Assert.True(Run(() => game.MyMap.Map.fMap[3, 1] == 2600, 20));
+                Assert.True(Run(() => won == 1, 40));
+                Assert.Equal(dcGame.tZustand.Gewonnen, game.Zustand);
+                Assert.Equal(0, lost);
+            });
         }
 
         [Fact]
         public void FallingBoulderKillsThePlayerAndLosesTheLevel()
         {
-            Start(100, "#####", "#.o.#", "#...#", "#.P.#", "#####");
+            fRunning.Run(() =>
+            {
+                Start(100, "#####", "#.o.#", "#...#", "#.P.#", "#####");
 
-            Assert.True(Run(() => lost == 1, 200));
-            Assert.False(game.MyPlayer[0].PlayAlive);
-            Assert.Equal(dcGame.tZustand.Verloren, game.Zustand);
+                Assert.True(Run(() => lost == 1, 200));
+                Assert.False(game.MyPlayer[0].PlayAlive);
+                Assert.Equal(dcGame.tZustand.Verloren, game.Zustand);
+            });
         }
 
         [Fact]
         public void TimeRunningOutLosesTheLevel()
         {
-            Start(2, "#####", "#.P.#", "#####");
+            fRunning.Run(() =>
+            {
+                Start(2, "#####", "#.P.#", "#####");
 
-            Assert.False(Run(() => lost > 0, 90));
-            Assert.True(Run(() => lost == 1, 80));
-            Assert.Equal(0, game.MyMap.Time);
-            Assert.False(game.MyPlayer[0].PlayAlive);
+                Assert.False(Run(() => lost > 0, 90));
+                Assert.True(Run(() => lost == 1, 80));
+                Assert.Equal(0, game.MyMap.Time);
+                Assert.False(game.MyPlayer[0].PlayAlive);
+            });
         }
 
         [Fact]
         public void PauseFreezesTheMapAndPlayGoesOnAfterIt()
         {
-            Start(100, "#####", "#.o.#", "#...#", "#.P.#", "#####");
-            game.Zustand = dcGame.tZustand.Pause;
-            short[,] before = (short[,])game.MyMap.Map.fMap.Clone();
-            int count8 = game.Count8, time = game.MyMap.Time;
+            fRunning.Run(() =>
+            {
+                Start(100, "#####", "#.o.#", "#...#", "#.P.#", "#####");
+                game.Zustand = dcGame.tZustand.Pause;
+                short[,] before = (short[,])game.MyMap.Map.fMap.Clone();
+                int count8 = game.Count8, time = game.MyMap.Time;
 
-            Run(() => false, 100);
-            Assert.Equal(before, game.MyMap.Map.fMap);
-            Assert.Equal(count8, game.Count8);
-            Assert.Equal(time, game.MyMap.Time);
+                Run(() => false, 100);
+                Assert.Equal(before, game.MyMap.Map.fMap);
+                Assert.Equal(count8, game.Count8);
+                Assert.Equal(time, game.MyMap.Time);
 
-            game.Zustand = dcGame.tZustand.normal;
-            Run(() => false, 16);
-            Assert.NotEqual(before, game.MyMap.Map.fMap);
+                game.Zustand = dcGame.tZustand.normal;
+                Run(() => false, 16);
+                Assert.NotEqual(before, game.MyMap.Map.fMap);
+            });
+        }
+
+        [Fact]
+        public void DrawAllShowsAWallAndLeavesAnEmptyCellBlack()
+        {
+            fRunning.Run(() =>
+            {
+                NewGame(100, "#######", "#.....#", "#..P..#", "#.....#", "#######");
+                dcXnaPlayer p = game.MyPlayer[0];
+
+                Color[] Draw()
+                {
+                    Texture2D board = fGfx.DrawAll(game.MyPlayer, game.MyMap, game.Count8);
+                    dcXnaGameBase.Instance.GraphicsDevice.SetRenderTarget(null);
+                    Assert.Equal(new Point(fGfx.RenderWidth, fGfx.RenderHeight), new Point(board.Width, board.Height));
+                    Color[] pixels = new Color[board.Width * board.Height];
+                    board.GetData(pixels);
+                    return pixels;
+                }
+                int At(int x, int y) => (p.ScreenSizeYmin + (y * 16 - p.vy) * 2 + 16) * fGfx.RenderWidth + p.ScreenSizeXmin + (x * 16 - p.vx) * 2 + 16;
+
+                // Faded out, the board lets the background through.
+                Assert.Equal(0, Draw()[At(0, 0)].A);
+
+                Assert.True(Run(() => game.Zustand == dcGame.tZustand.normal, 100));
+                Color[] shown = Draw();
+                Assert.Equal(Color.Black, shown[At(1, 1)]);
+                Assert.NotEqual(shown[At(1, 1)], shown[At(0, 0)]);
+            });
         }
     }
 }

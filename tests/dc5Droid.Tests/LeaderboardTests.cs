@@ -12,6 +12,7 @@ namespace dc5Droid.Tests
     /// The game's leaderboard client (dcLeaderboardAndroid) against the server stand-in, started
     /// fresh for each test and reached through DC5_LEADERBOARD_SERVER.
     /// </summary>
+    [Collection(nameof(RunningGame))]
     public class LeaderboardTests : IDisposable
     {
         private static readonly Guid starter = new Guid(dcLeaderboard.regGrp_starter);
@@ -40,20 +41,12 @@ namespace dc5Droid.Tests
         }
 
         /// <summary>
-        /// Sets up what dc5Android sets up for the leaderboard, then the client itself.
+        /// A client as dc5Android makes it, on the running program's prefs, logger and md5.
         /// </summary>
         private static dcLeaderboardAndroid NewClient(string url)
         {
             Environment.SetEnvironmentVariable("DC5_LEADERBOARD_SERVER", url);
-            dcHashItem.md5 = new dcMd5Android();
-            dcPrefsAndroid prefs = new dcPrefsAndroid();
-            prefs.Load();
-            dcXnaGameBase.myPrefs = prefs;
-            dcXnaGameBase.myLogger = new dcLoggerPhone();
-            dcXnaGameBase.myLogger.Init();
-            dcLeaderboardAndroid board = new dcLeaderboardAndroid();
-            dcXnaGameBase.myLeaderboard = board;
-            return board;
+            return new dcLeaderboardAndroid();
         }
 
         /// <summary>

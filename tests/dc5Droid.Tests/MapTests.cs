@@ -6,8 +6,9 @@ namespace dc5Droid.Tests
 {
     /// <summary>
     /// The map simulation as the game loop drives it: cells set, PrepareForGame, then
-    /// UpdateMap1 and UpdateMap2 each tick.
+    /// UpdateMap1 and UpdateMap2 each tick. The rule tables (dcTester) are the running program's.
     /// </summary>
+    [Collection(nameof(RunningGame))]
     public class MapTests
     {
         const short Empty = 20000;
@@ -20,7 +21,6 @@ namespace dc5Droid.Tests
         /// </summary>
         static dcMap NewMap(int w, int h, bool wallTopBottom)
         {
-            dcTester.Init();
             dcMap map = new dcMap(new dcXnaRandom(1), null, w, h);
             for (int y = 0; y < h; y++)
                 for (int x = 0; x < w; x++)

@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using DiamondCaves.gameEngine;
 using DiamondCaves.menu;
 using Microsoft.Xna.Framework;
-using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Graphics;
 using Xunit;
 
@@ -13,8 +11,9 @@ namespace dc5Droid.Tests
 {
     /// <summary>
     /// The menu framework: click routing, the appear and disappear transitions, the on-screen
-    /// keyboard and the message box. Needs a display (Xvfb) and the program's content.
+    /// keyboard and the message box, in the running program.
     /// </summary>
+    [Collection(nameof(RunningGame))]
     public class MenuTests
     {
         /// <summary>
@@ -63,35 +62,20 @@ namespace dc5Droid.Tests
             protected override void DrawMenuAfter(bool background) { }
         }
 
-        static SpriteBatch fBatch;
-        static dcXnaGfx fGfx;
+        private readonly RunningGame fGame;
+
+        public MenuTests(RunningGame game)
+        {
+            fGame = game;
+        }
 
         /// <summary>
-        /// Runs a test on the run's one device (GfxTests.OnDevice), with what menus read from
-        /// dcXnaGameBase set as the program sets it before it builds its menus.
+        /// Runs a test on the game's thread, with its device and what menus read from
+        /// dcXnaGameBase as the running program set it.
         /// </summary>
-        static void OnDevice(System.Action<GraphicsDevice> test)
+        void OnDevice(Action<GraphicsDevice> test)
         {
-            GfxTests.OnDevice((game, gdm) =>
-            {
-                GraphicsDevice gd = game.GraphicsDevice;
-                if (fGfx == null)
-                {
-                    fBatch = new SpriteBatch(gd);
-                    fGfx = new dcXnaGfx(fBatch, gd, gdm, false);
-                    fGfx.LoadContent(new ContentManager(game.Services, Path.Combine(AppContext.BaseDirectory, "Content")));
-                }
-                dcXnaScaler.Init(Math.Max(gd.DisplayMode.Width, gd.DisplayMode.Height), Math.Min(gd.DisplayMode.Width, gd.DisplayMode.Height));
-                dcXnaGameBase.spriteBatch = fBatch;
-                dcXnaGameBase.myGfx = fGfx;
-                dcXnaGameBase.width = dcXnaScaler.realScreenWidth;
-                dcXnaGameBase.height = dcXnaScaler.realScreenHeight;
-                dcXnaGameBase.mySystemSettings = new dcSystemSettingsPhone();
-                dcXnaGameBase.myPrefs = new dcPrefsAndroid();
-                dcXnaGameBase.myPrefs.Load();
-                test(gd);
-                return true;
-            });
+            fGame.Run(() => test(dcXnaGameBase.Instance.GraphicsDevice));
         }
 
         [Fact]

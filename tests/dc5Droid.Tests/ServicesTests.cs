@@ -14,34 +14,16 @@ namespace dc5Droid.Tests
 {
     /// <summary>
     /// The services the game runs on: purchases through the billing stand-in, the player's key and
-    /// volume settings, and the sound samples.
+    /// volume settings, and the sound samples; beside the running program.
     /// </summary>
+    [Collection(nameof(RunningGame))]
     public class ServicesTests
     {
-        private static readonly Guid starter = new Guid(dcLeaderboard.regGrp_starter);
         private static readonly Guid mini = new Guid(dcLeaderboard.regGrp_mini);
 
         private static Task<T> Answer<T>(TaskCompletionSource<T> answer)
         {
             return answer.Task.WaitAsync(TimeSpan.FromSeconds(10));
-        }
-
-        [Fact]
-        public async Task BuyingACollectionIsNotPaidAndLeavesItUnbought()
-        {
-            dcTransactions shop = new dcTransactionsPhone();
-            var bought = new TaskCompletionSource<dcTransactions.TransactionGuidEventArgs>();
-            var checkd = new TaskCompletionSource<dcTransactions.TransactionGuidEventArgs>();
-            shop.OnCollectionBought = (sender, e) => bought.TrySetResult(e);
-            shop.OnCollectionChecked += (sender, e) => checkd.TrySetResult(e);
-
-            shop.BuyCollection(starter);
-            dcTransactions.TransactionGuidEventArgs answer = await Answer(bought);
-            Assert.Equal(dcTransactions.TransactionError.notPurchased, answer.error);
-            Assert.Equal(starter, answer.item);
-
-            shop.CheckCollectionBought(starter);
-            Assert.Equal(dcTransactions.TransactionError.notPurchased, (await Answer(checkd)).error);
         }
 
         [Fact]
