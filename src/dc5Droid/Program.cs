@@ -1,3 +1,6 @@
+using System;
+using System.Diagnostics;
+using System.Threading;
 using Android.Content.Res;
 using DiamondCaves.gameEngine;
 using Microsoft.Xna.Framework.Graphics;
@@ -24,27 +27,32 @@ namespace dc5Droid
             dcXnaGameBase.graphics.PreferredBackBufferWidth = GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Width;
             dcXnaGameBase.graphics.PreferredBackBufferHeight = GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Height;
             dcXnaGameBase.graphics.IsFullScreen = false;
-            game.Components.Add(new MouseAsFinger(game));
+            game.Components.Add(new PhoneScreen(game));
             return game;
         }
 
         /// <summary>
-        /// The mouse stands for the finger on the phone's touch screen: once the game has made its
-        /// input, the input takes mouse clicks too.
+        /// Stands in for the phone's screen: the mouse is the finger on it (once the game has made
+        /// its input, the input takes mouse clicks too), and it shows a frame every 1/60 s, as the
+        /// phone's display does, where no display here waits for its refresh (Xvfb).
         /// </summary>
-        class MouseAsFinger : GameComponent
+        class PhoneScreen : GameComponent
         {
-            internal MouseAsFinger(Game game) : base(game)
+            static readonly TimeSpan refresh = TimeSpan.FromSeconds(1.0 / 60);
+            readonly Stopwatch fSinceFrame = Stopwatch.StartNew();
+
+            internal PhoneScreen(Game game) : base(game)
             {
             }
 
             public override void Update(GameTime gameTime)
             {
                 if (dcXnaGameBase.myInput != null)
-                {
                     dcXnaGameBase.myInput.UseMouse = true;
-                    Game.Components.Remove(this);
-                }
+                TimeSpan wait = refresh - fSinceFrame.Elapsed;
+                if (wait > TimeSpan.Zero)
+                    Thread.Sleep(wait);
+                fSinceFrame.Restart();
             }
         }
     }
