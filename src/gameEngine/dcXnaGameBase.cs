@@ -1706,6 +1706,7 @@ namespace DiamondCaves.gameEngine
                 if (e.error == dcLeaderboard.LeaderboardError.ok)
                 {
                     myPrefs.PlayerName1 = e.newName;
+                    myPrefs.Icon = dcLeaderboard.Int2Icon(e.newIcon);
                     myPrefs.Save();
                 }
 
