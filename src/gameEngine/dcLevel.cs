@@ -122,12 +122,20 @@ namespace DiamondCaves.gameEngine
             {
                 if (Won == 0 && Highscore <= 0)
                     return 0;
-                if (Highscore >= Stars3)
-                    return 3;
-                if (Highscore >= Stars2)
-                    return 2;
-                return 1;
+                return StarsFor(Highscore);
             }
+        }
+
+        /// <summary>
+        /// Stars for a won game's score: one for the win, two and three from Stars2 and Stars3 on.
+        /// </summary>
+        internal int StarsFor(int score)
+        {
+            if (score >= Stars3)
+                return 3;
+            if (score >= Stars2)
+                return 2;
+            return 1;
         }
 
         internal bool Has3Stars { get { return StarsWon == 3; } }

@@ -116,9 +116,7 @@ namespace DiamondCaves.menu
                     dcXnaGameBase.mySystemSettings.AlwaysSaveScore).newHighscore;
             }
 
-            // As dcLevel.StarsWon counts them for the best score: one for the win, two and three
-            // from Stars2 and Stars3 on.
-            int stars = points >= lvl.Stars3 ? 3 : (points >= lvl.Stars2 ? 2 : 1);
+            int stars = lvl.StarsFor(points);
             Show(dcXnaGameBase.myLocalizer.GetString("FinishMenu_Won"), points, isNewHighscore, stars, achievementWon);
 
             buttons[click_skip].Visible = false;
