@@ -2,7 +2,9 @@
 // command that dcXnaLeaderboardWeb sends (GET <base>/<command>.php?<query>) in the line format its
 // handlers parse, from what it was sent and kept in memory: users by guid and e-mail, names, icons,
 // passwords, scores and ranks per level and per collection, progress, extras and tans, logs and
-// friends. The `code` values are not checked: they hold a secret the stand-in does not know.
+// friends. The `code` values are not checked: they hold a secret the stand-in does not know. A new
+// user starts with the 5 extras that the game gives a first run, since the game takes the server's
+// count as the true one.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -23,6 +25,7 @@ namespace LeaderboardServer
     internal class ScoreServer : IDisposable
     {
         private const int maxSearchResults = 50;
+        private const int newUserExtras = 5;
 
         private readonly HttpListener fListener;
         private Thread fThread;
@@ -168,7 +171,7 @@ namespace LeaderboardServer
             if (fUsers.Values.Any(u => u.Guid == guid))
                 return Lines(-2);
 
-            User user = new User { Id = fNextUserId++, Guid = guid };
+            User user = new User { Id = fNextUserId++, Guid = guid, Extras = newUserExtras };
             user.Name = "Player" + user.Id;
             fUsers.Add(user.Id, user);
             return Lines(user.Id, user.Name);

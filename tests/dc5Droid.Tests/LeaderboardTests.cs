@@ -18,9 +18,11 @@ namespace dc5Droid.Tests
         private static readonly Guid starter = new Guid(dcLeaderboard.regGrp_starter);
         private readonly ScoreServer fServer;
         private readonly dcLeaderboardAndroid fBoard;
+        private readonly RunningGame fGame;
 
-        public LeaderboardTests()
+        public LeaderboardTests(RunningGame game)
         {
+            fGame = game;
             fServer = new ScoreServer(FreePort());
             fServer.Start();
             fBoard = NewClient(fServer.BaseUrl + "php/leaderboard/");
@@ -90,6 +92,18 @@ namespace dc5Droid.Tests
             Assert.Equal(dcLeaderboard.LeaderboardError.ok, login.error);
             Assert.Equal(created.newName, login.newName);
             Assert.Equal(userId, fBoard.GetUserId());
+
+            // A first run holds 5 extras; the login's extras sync (OnGetExtras -> SyncExtras, as
+            // dcXnaGameBase wires it) keeps them.
+            fGame.Run(() =>
+            {
+                dcXnaGameBase.myProgress.myXmlCollections.Extras = 5;
+                dcXnaGameBase.myProgress.myXmlCollections.pendingExtras = 0;
+            });
+            dcLeaderboard.LeaderboardExtrasEventArgs extras = Reply<dcLeaderboard.LeaderboardExtrasEventArgs>(
+                h => fBoard.OnGetExtras = (s, e) => h(e), fBoard.GetExtraCount);
+            Assert.True(fGame.Run(() => fBoard.SyncExtras(extras)));
+            Assert.Equal(5, fGame.Run(() => dcXnaGameBase.myProgress.myXmlCollections.Extras));
 
             fBoard.SetUserGuid("a" + Guid.NewGuid().ToString("N"));
             Assert.Equal(dcLeaderboard.LeaderboardError.IDnotFound, Login().error);
