@@ -122,6 +122,8 @@ namespace DiamondCaves.gameEngine
                         else
                             OnCollectionBought?.Invoke(this, new TransactionGuidEventArgs(TransactionError.notPurchased, itemGuid));
                     }
+                    else
+                        OnCollectionBought?.Invoke(this, new TransactionGuidEventArgs(TransactionError.notPurchased, itemGuid));
                 }
                 catch (InAppBillingPurchaseException)
                 {

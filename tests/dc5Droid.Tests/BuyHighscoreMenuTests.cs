@@ -38,17 +38,7 @@ namespace dc5Droid.Tests
                 return BuyCollectionMenu.myBuyCollectionMenu;
             });
 
-            // Select presses the message's OK, which only comes with the store's answer.
-            Stopwatch watch = Stopwatch.StartNew();
-            while (fGame.Run(() =>
-            {
-                buy.KeyMenuSelect();
-                return buy.MessageVisible;
-            }))
-            {
-                Assert.True(watch.Elapsed < TimeSpan.FromSeconds(20), "the store did not answer");
-                Thread.Sleep(50);
-            }
+            PressOkOnTheStoresAnswer(buy);
 
             fGame.Run(() =>
             {
@@ -61,6 +51,43 @@ namespace dc5Droid.Tests
                 LevelgroupMenu.myLevelgroupMenu.ClickId(104, null);
                 Assert.Same(buy, dcXnaGameBase.myCurrentMenu);
             });
+        }
+
+        [Fact]
+        public void BuyAllEndsInTheErrorWhenNoProductIsThere()
+        {
+            BuyCollectionMenu buy = fGame.Run(() =>
+            {
+                RunningGame.OpenCollection();
+                LevelgroupMenu.myLevelgroupMenu.ClickId(104, null);
+                // Buy all collections (click_buyAll)
+                BuyCollectionMenu.myBuyCollectionMenu.ClickId(2, null);
+                Assert.True(BuyCollectionMenu.myBuyCollectionMenu.MessageVisible);
+                return BuyCollectionMenu.myBuyCollectionMenu;
+            });
+
+            PressOkOnTheStoresAnswer(buy);
+            // OK on the error stays on the page.
+            Assert.Same(buy, fGame.Run(() => dcXnaGameBase.myCurrentMenu));
+            fGame.Run(() => buy.ClickId(0, null));
+        }
+
+        /// <summary>
+        /// Select presses the message's OK, which only comes with the store's answer (the wait
+        /// message has none).
+        /// </summary>
+        private void PressOkOnTheStoresAnswer(BuyCollectionMenu buy)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            while (fGame.Run(() =>
+            {
+                buy.KeyMenuSelect();
+                return buy.MessageVisible;
+            }))
+            {
+                Assert.True(watch.Elapsed < TimeSpan.FromSeconds(20), "the store did not answer");
+                Thread.Sleep(50);
+            }
         }
 
         [Fact]
