@@ -95,11 +95,7 @@ namespace dc5Droid.Tests
 
             // A first run holds 5 extras; the login's extras sync (OnGetExtras -> SyncExtras, as
             // dcXnaGameBase wires it) keeps them.
-            fGame.Run(() =>
-            {
-                dcXnaGameBase.myProgress.myXmlCollections.Extras = 5;
-                dcXnaGameBase.myProgress.myXmlCollections.pendingExtras = 0;
-            });
+            fGame.Run(() => RunningGame.SetExtras(5));
             dcLeaderboard.LeaderboardExtrasEventArgs extras = Reply<dcLeaderboard.LeaderboardExtrasEventArgs>(
                 h => fBoard.OnGetExtras = (s, e) => h(e), fBoard.GetExtraCount);
             Assert.True(fGame.Run(() => fBoard.SyncExtras(extras)));

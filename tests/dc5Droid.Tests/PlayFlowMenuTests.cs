@@ -21,15 +21,6 @@ namespace dc5Droid.Tests
         }
 
         /// <summary>
-        /// Sets the extras held, as synced plus pending.
-        /// </summary>
-        private static void SetExtras(int count)
-        {
-            dcXnaGameBase.myProgress.myXmlCollections.Extras = count;
-            dcXnaGameBase.myProgress.myXmlCollections.pendingExtras = 0;
-        }
-
-        /// <summary>
         /// The collection, then the level (LevelgroupMenu's level ids are 100 + the index); ends on
         /// the level's start page.
         /// </summary>
@@ -46,7 +37,7 @@ namespace dc5Droid.Tests
         {
             fGame.Run(() =>
             {
-                SetExtras(2);
+                RunningGame.SetExtras(2);
                 dcLevel level = OpenLevel(0);
                 LevelStartMenu start = LevelStartMenu.myLevelStartMenu;
                 start.ClickId(LevelStartMenu.click_dynamite + 2, null);
@@ -88,7 +79,7 @@ namespace dc5Droid.Tests
         {
             fGame.Run(() =>
             {
-                SetExtras(4);
+                RunningGame.SetExtras(4);
                 dcLevel level = OpenLevel(3);
                 LevelStartMenu.myLevelStartMenu.ClickId(LevelStartMenu.click_skip, null);
                 Assert.Same(SkipMenu.mySkipMenu, dcXnaGameBase.myCurrentMenu);
@@ -98,7 +89,7 @@ namespace dc5Droid.Tests
                 Assert.Equal(4, dcXnaGameBase.ExtraCount);
                 Assert.Same(SkipMenu.mySkipMenu, dcXnaGameBase.myCurrentMenu);
 
-                SetExtras(7);
+                RunningGame.SetExtras(7);
                 SkipMenu.mySkipMenu.RefreshExtras();
                 SkipMenu.mySkipMenu.ClickId(SkipMenu.click_skip, null);
                 Assert.True(level.Skipped);

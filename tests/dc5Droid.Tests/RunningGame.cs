@@ -103,6 +103,15 @@ namespace dc5Droid.Tests
             Assert.Same(LevelgroupMenu.myLevelgroupMenu, dcXnaGameBase.myCurrentMenu);
         }
 
+        /// <summary>
+        /// Sets the extras held, as synced plus pending.
+        /// </summary>
+        internal static void SetExtras(int count)
+        {
+            dcXnaGameBase.myProgress.myXmlCollections.Extras = count;
+            dcXnaGameBase.myProgress.myXmlCollections.pendingExtras = 0;
+        }
+
         public void Dispose()
         {
             fWork.Enqueue(() => fGame.Exit());
