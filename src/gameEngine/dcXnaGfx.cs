@@ -86,9 +86,8 @@ namespace DiamondCaves.gameEngine
 
         internal int fWhichColor;
         internal Color logoColor;
-        internal string ScoreTxt => dcXnaGameBase.myLocalizer.GetString("PlayMenu_Score");
-        internal string EmeraldsTxt => dcXnaGameBase.myLocalizer.GetString("PlayMenu_Emeralds");
-        internal string TimeTxt => dcXnaGameBase.myLocalizer.GetString("PlayMenu_Time");
+        internal readonly string ScoreTxt = dcXnaGameBase.myLocalizer.GetString("PlayMenu_Score"),
+            EmeraldsTxt = dcXnaGameBase.myLocalizer.GetString("PlayMenu_Emeralds"), TimeTxt = dcXnaGameBase.myLocalizer.GetString("PlayMenu_Time");
         internal Vector2 DynamiteTxt1, HammerTxt1, KeyWhiteTxt1;
         internal Vector2[] DynamiteTxt2 = new Vector2[2], HammerTxt2 = new Vector2[2], KeyWhiteTxt2 = new Vector2[2];
         /// <summary>
