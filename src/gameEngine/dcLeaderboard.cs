@@ -1649,13 +1649,12 @@ namespace DiamondCaves.gameEngine
                 }
                 else
                 {
-                    // While extras earned offline are not yet on the server, the local count is
-                    // the server count plus the pending ones. Example: server 5 and pending 2 give
-                    // a local count of 7.
-                    int sum = GetPendingExtras() + e.extras;
-                    if (sum != GetExtras())
+                    // While extras earned offline are not yet on the server, Extras takes the
+                    // server count and the pending ones stay apart; ExtraCount adds them. Example:
+                    // server 5 and pending 2 give Extras 5 and a count of 7.
+                    if (GetExtras() != e.extras)
                     {
-                        SetExtras(sum);
+                        SetExtras(e.extras);
                         this.SaveProgress();
                     }
                     // Pending extras stay non-zero until the server confirms them, so the upload
@@ -1676,10 +1675,10 @@ namespace DiamondCaves.gameEngine
         {
             if (e.error == LeaderboardError.ok)
             {
-                // Only the confirmed delta is taken off the pending count. Extras earned while the
-                // upload was running stay pending for the next upload.
+                // Only the confirmed delta moves from the pending count into Extras. Extras earned
+                // while the upload was running stay pending for the next upload.
                 AlterPendingExtras(-e.deltaSubmitted);
-                SetExtraCount(e.deltaSubmitted);
+                SetExtras(GetExtras() + e.deltaSubmitted);
                 this.SaveProgress();
 
                 return true;

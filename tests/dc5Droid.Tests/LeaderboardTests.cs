@@ -1,6 +1,7 @@
 using System;
 using System.Net;
 using System.Net.Sockets;
+using System.Threading;
 using System.Threading.Tasks;
 using DiamondCaves.gameEngine;
 using LeaderboardServer;
@@ -103,6 +104,48 @@ namespace dc5Droid.Tests
 
             fBoard.SetUserGuid("a" + Guid.NewGuid().ToString("N"));
             Assert.Equal(dcLeaderboard.LeaderboardError.IDnotFound, Login().error);
+        }
+
+        /// <summary>
+        /// The game's extras against the server's, each reply handed on as dcXnaGameBase's
+        /// OnSetExtras and OnGetExtras handlers do.
+        /// </summary>
+        [Fact]
+        public void ConfirmedExtrasChangesStayInTheCount()
+        {
+            NewUser();
+            dcLeaderboard.LeaderboardExtrasDeltaEventArgs skip = Reply<dcLeaderboard.LeaderboardExtrasDeltaEventArgs>(
+                h => fBoard.OnSetExtras = (s, e) => h(e), () => fGame.Run(() =>
+                {
+                    RunningGame.SetExtras(5);
+                    dcXnaGameBase.myProgress.myXmlCollections.pendingExtras = -5;
+                    fBoard.UpdateExtraCount();
+                }));
+            Assert.Equal(0, fGame.Run(() => fBoard.SyncPendingExtras(skip) ? dcXnaGameBase.ExtraCount : -1));
+            Assert.Equal(0, ServerExtras());
+
+            // An achievement earned offline, then the login's sync and its upload.
+            fGame.Run(() => dcXnaGameBase.myProgress.myXmlCollections.pendingExtras = 1);
+            dcLeaderboard.LeaderboardExtrasEventArgs login = Reply<dcLeaderboard.LeaderboardExtrasEventArgs>(
+                h => fBoard.OnGetExtras = (s, e) => h(e), fBoard.GetExtraCount);
+            while (dcLeaderboard.submitExtrasRunning)
+            {
+                Thread.Sleep(10);
+            }
+            int synced = -1;
+            dcLeaderboard.LeaderboardExtrasDeltaEventArgs upload = Reply<dcLeaderboard.LeaderboardExtrasDeltaEventArgs>(
+                h => fBoard.OnSetExtras = (s, e) => h(e), () => synced = fGame.Run(() => fBoard.SyncExtras(login) ? dcXnaGameBase.ExtraCount : -1));
+            Assert.Equal(1, synced);
+            Assert.Equal(1, fGame.Run(() => fBoard.SyncPendingExtras(upload) ? dcXnaGameBase.ExtraCount : -1));
+            Assert.Equal(1, ServerExtras());
+        }
+
+        private int ServerExtras()
+        {
+            dcLeaderboard.LeaderboardExtrasEventArgs extras = Reply<dcLeaderboard.LeaderboardExtrasEventArgs>(
+                h => fBoard.OnGetExtras = (s, e) => h(e), fBoard.GetExtraCount);
+            Assert.Equal(dcLeaderboard.LeaderboardError.ok, extras.error);
+            return extras.extras;
         }
 
         [Fact]
