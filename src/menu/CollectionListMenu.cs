@@ -394,7 +394,7 @@ namespace DiamondCaves.menu
 
                 // Dots sit centred just above the first collection control and hold one dot per
                 // visible collection.
-                dots = new dcDotDisplay(0, new Vector2(dcXnaGameBase.widthDiv2, colCtrls[0].Rect.Top - dcXnaScaler.Factor10), visibleCols, 0, dcControl.ControlAlign.centerTop);
+                dots = new dcDotDisplay(-1, new Vector2(dcXnaGameBase.widthDiv2, colCtrls[0].Rect.Top - dcXnaScaler.Factor10), visibleCols, 0, dcControl.ControlAlign.centerTop);
                 fControls.Add(dots);
                 if (!dcXnaGameBase.myInput.UseTouch)
                 {

@@ -239,7 +239,7 @@ namespace DiamondCaves.menu
 
             // Page dots sit just below the second main row. The count is set again when a
             // collection is assigned.
-            levelDots = new dcDotDisplay(0, new Vector2(dcXnaGameBase.widthDiv2, main1[1, 0].Rect.Bottom + dcXnaScaler.Factor2), 4, 0, dcControl.ControlAlign.centerTop);
+            levelDots = new dcDotDisplay(-1, new Vector2(dcXnaGameBase.widthDiv2, main1[1, 0].Rect.Bottom + dcXnaScaler.Factor2), 4, 0, dcControl.ControlAlign.centerTop);
             fControls.Add(levelDots);
 
             // All 20 bonus controls are built up front, five per page. The last two arguments are
@@ -270,7 +270,7 @@ namespace DiamondCaves.menu
             bonusStatus = MoveStatus.none;
 
             // Bonus dots sit just below the bonus row.
-            bonusDots = new dcDotDisplay(0, new Vector2(dcXnaGameBase.widthDiv2, bonus1[0].Rect.Bottom + dcXnaScaler.Factor2), 2, 0, dcControl.ControlAlign.centerTop);
+            bonusDots = new dcDotDisplay(-1, new Vector2(dcXnaGameBase.widthDiv2, bonus1[0].Rect.Bottom + dcXnaScaler.Factor2), 2, 0, dcControl.ControlAlign.centerTop);
             fControls.Add(bonusDots);
 
             // The world-record label and the world icon share the highscore id, so clicking either

@@ -1,6 +1,8 @@
 using System.Linq;
+using System.Reflection;
 using DiamondCaves.gameEngine;
 using DiamondCaves.menu;
+using Microsoft.Xna.Framework;
 using Xunit;
 
 namespace dc5Droid.Tests
@@ -94,6 +96,12 @@ namespace dc5Droid.Tests
                 SkipMenu.mySkipMenu.ClickId(SkipMenu.click_skip, null);
                 Assert.True(level.Skipped);
                 Assert.Equal(2, dcXnaGameBase.ExtraCount);
+                Assert.Same(LevelgroupMenu.myLevelgroupMenu, dcXnaGameBase.myCurrentMenu);
+
+                // A tap on the page dots leaves the page as it was.
+                Rectangle dots = ((dcControl)typeof(LevelgroupMenu).GetField("levelDots", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .GetValue(LevelgroupMenu.myLevelgroupMenu)).Rect;
+                LevelgroupMenu.myLevelgroupMenu.Click(dots.Center.X, dots.Center.Y);
                 Assert.Same(LevelgroupMenu.myLevelgroupMenu, dcXnaGameBase.myCurrentMenu);
             });
         }
