@@ -117,6 +117,8 @@ namespace DiamondCaves.gameEngine {
 					case tLevelError.ExitError    : return           res.GetString("err_ExitError");
 					case tLevelError.GateSwitchWarn : return           res.GetString("wrn_GateSwitchWarn");
 					case tLevelError.LightWarn    : return           res.GetString("wrn_LightWarn");
+					case tLevelError.NoteWarn     : return           res.GetString("wrn_NoteWarn");
+					case tLevelError.TitelWarn    : return           res.GetString("wrn_TitelWarn");
 					case tLevelError.RepbEater    : return string.Format(res.GetString("err_RepbEater"),     x);
 					case tLevelError.RepbError    : return string.Format(res.GetString("err_RepbError"),     x, y);
 					case tLevelError.RepgEater    : return string.Format(res.GetString("err_RepgEater"),     x);
