@@ -508,12 +508,12 @@ namespace DiamondCaves.gameEngine
         }
 
         /// <summary>
-        /// Array.Resize leaves new slots null, so each level's SaveProgress receives null for
-        /// entries beyond the old length; this also requires config.Levels not to be null.
+        /// Grows the progress array to the level count keeping existing entries; a missing entry
+        /// is created empty before the level saves its progress into it.
         /// </summary>
         internal void SaveProgress(CollectionsCollectionLevelgroup config)
         {
-            if (config.Levels.Length < fLevels.Count)
+            if ((config.Levels == null) || (config.Levels.Length < fLevels.Count))
             {
                 CollectionsCollectionLevelgroupLevel[] tmpArray = config.Levels;
                 Array.Resize(ref tmpArray, fLevels.Count);
@@ -521,7 +521,11 @@ namespace DiamondCaves.gameEngine
             }
 
             for (int i = 0; i < fLevels.Count; i++)
-                    fLevels[i].SaveProgress(config.Levels[i]);
+            {
+                if (config.Levels[i] == null)
+                    config.Levels[i] = new CollectionsCollectionLevelgroupLevel();
+                fLevels[i].SaveProgress(config.Levels[i]);
+            }
         }
 
         internal bool Remove(dcLevel lvl)
