@@ -510,9 +510,8 @@ namespace DiamondCaves.gameEngine
 						}
 						else
 						{
-							// With WallTime at 0 a falling crystal keeps state 1945 and stays
-							// flagged, so it plays the landing sound again on every tick it is
-							// polled.
+							// With WallTime at 0 a falling crystal keeps state 1945 and plays its
+							// landing sound; pass two settles it.
 							NewSoundVisible(0, x, y);
 							return;
 						}
@@ -775,10 +774,10 @@ namespace DiamondCaves.gameEngine
 							Map.fMap[x, y] = 900;
 							SearchMap.fSearchMap[x, y] = false;
 						}
-						else
+						else if (!dcTester.PlayMove.Test(Map.Get(x, y + 1)))
 						{
-							// No movement check is made here, so a falling nut kills any
-							// unshielded player below, even one who is mid-move.
+							// A player who is mid-move is not crushed; any other unshielded
+							// player below is killed.
 							Map.fMap[x, y] = 943;
 							SetMap0(x, y + 1, 2162);
 							Map2.Set(x, y + 1, 20000); // $4e20
