@@ -3378,9 +3378,8 @@ namespace DiamondCaves.gameEngine
 				TestBoulder[1186] = 14;
 				TestBoulder[1159] = 14;
 
-				// 1354 was set to 5 above. This line changes it to 14. 1345 gets no Boulder entry,
-				// unlike in Feld and Bomb.
-				TestBoulder[1354] = 14;
+				// 1345 gets class 14, as in Feld and Bomb. 1354 keeps the 5 set above.
+				TestBoulder[1345] = 14;
 				TestBoulder[1372] = 14;
 				TestBoulder[1309] = 14;
 				TestBoulder[1336] = 14;
