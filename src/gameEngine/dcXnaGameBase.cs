@@ -507,6 +507,12 @@ namespace DiamondCaves.gameEngine
             myGfx.NewScreenResolution(myPrefs.ShowTitleSafeArea);
             BuyExtrasMenu.myBuyExtrasMenu?.Dispose();
             BuyExtrasMenu.myBuyExtrasMenu = null;
+            BuyCollectionMenu.myBuyCollectionMenu?.Dispose();
+            BuyCollectionMenu.myBuyCollectionMenu = null;
+            SkipMenu.mySkipMenu?.Dispose();
+            SkipMenu.mySkipMenu = null;
+            HighscoreLevelMenu.myHighscoreLevelMenu?.Dispose();
+            HighscoreLevelMenu.myHighscoreLevelMenu = null;
             CollectionListMenu.myCollectionListMenu?.Dispose();
             CollectionListMenu.myCollectionListMenu = null;
             FriendsDetailMenu.myFriendsDetailMenu?.Dispose();
