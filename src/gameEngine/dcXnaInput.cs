@@ -611,7 +611,6 @@ namespace DiamondCaves.gameEngine
                     if (!drag)
                     {
                         OnTouchDragEnd(0, 0, 0, 0);
-                        hasGesture = false;
                     }
                 }
                 oldDrag = drag;
