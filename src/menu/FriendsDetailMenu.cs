@@ -21,6 +21,7 @@ namespace DiamondCaves.menu {
 
         private gameEngine.dcLeaderboard.LeaderboardFriend friend;
         private string newAlias;
+        private bool confirmRemove;
 
         private dcLabelImage back;
         private dcLabelIcon friendName;
@@ -150,18 +151,22 @@ namespace DiamondCaves.menu {
         /// <summary>
         /// Ids 1000 and 1001 are handled only while a message is visible. On the remove
         /// confirmation, 1000 starts the removal and 1001 just closes the message. For the error
-        /// message shown by ShowOk, the same id 1000 would also trigger RemoveFriend.
+        /// message shown by ShowOk, the same id 1000 only closes the message.
         /// </summary>
         internal override bool ClickId(int id, object tag) {
             if (MessageVisible) {
                 switch (id) {
                     case 1000:
                         HideMessage();
-                        wait.Visible = true;
-                        gameEngine.dcXnaGameBase.myLeaderboard.RemoveFriend(friend.friendID);
+                        if (confirmRemove) {
+                            confirmRemove = false;
+                            wait.Visible = true;
+                            gameEngine.dcXnaGameBase.myLeaderboard.RemoveFriend(friend.friendID);
+                        }
                         return true;
                     case 1001:
                         HideMessage();
+                        confirmRemove = false;
                         return true;
                 }
             }
@@ -184,6 +189,7 @@ namespace DiamondCaves.menu {
                     case click_remove:
                         if (KeyboardMode == 0) {
                             SetMessageText(new string[] { string.Empty, gameEngine.dcXnaGameBase.myLocalizer.GetString("Friend_remove1"), gameEngine.dcXnaGameBase.myLocalizer.GetString("Friend_remove2") });
+                            confirmRemove = true;
                             ShowOkCancel();
                         }
                         return true;
