@@ -178,7 +178,7 @@ namespace DiamondCaves.menu {
                         }
                         foreach (var friend in friends) {
                             friend.Y += deltay;
-                            friend.Visible = friend.Y >= dragStartY;
+                            friend.Visible = friend.Y >= dragStartY && friends.IndexOf(friend) <= maxFriend;
                         }
                     }
                 }
@@ -189,7 +189,7 @@ namespace DiamondCaves.menu {
                         }
                         foreach (var friend in friends) {
                             friend.Y += deltay;
-                            friend.Visible = friend.Y >= dragStartY;
+                            friend.Visible = friend.Y >= dragStartY && friends.IndexOf(friend) <= maxFriend;
                         }
                     }
                 }
@@ -200,7 +200,7 @@ namespace DiamondCaves.menu {
         /// <summary>
         /// The wheel moves the list by one whole row. A positive delta scrolls up while the last
         /// used row is still below dragEndY, and other values scroll down while the first row is
-        /// above the top. Unlike Drag, this does not change row visibility.
+        /// above the top. Like Drag, it shows only used rows at or below dragStartY.
         /// </summary>
         internal override void Scroll(int x, int y, int delta) {
             if (maxFriend > -1 && y >= dragStartY) {
@@ -208,6 +208,7 @@ namespace DiamondCaves.menu {
                     if (friends[maxFriend].Rect.Y > dragEndY) {
                         foreach (var friend in friends) {
                             friend.Y -= friendHeight;
+                            friend.Visible = friend.Y >= dragStartY && friends.IndexOf(friend) <= maxFriend;
                         }
                     }
                 }
@@ -215,6 +216,7 @@ namespace DiamondCaves.menu {
                     if (friends[0].Y < dragStartY) {
                         foreach (var friend in friends) {
                             friend.Y += friendHeight;
+                            friend.Visible = friend.Y >= dragStartY && friends.IndexOf(friend) <= maxFriend;
                         }
                     }
                 }
