@@ -815,6 +815,8 @@ namespace DiamondCaves.menu
             SetMainPageVisible(3, (mainPageIndex == 3) || ((mainPageIndex == 4 || mainPageIndex == 2) && mainStatus != MoveStatus.none));
             SetMainPageVisible(4, (mainPageIndex == 4) || ((mainPageIndex == 5 || mainPageIndex == 3) && mainStatus != MoveStatus.none));
             SetMainPageVisible(5, (mainPageIndex == 5) || ((mainPageIndex == 6 || mainPageIndex == 4) && mainStatus != MoveStatus.none));
+            SetMainPageVisible(6, (mainPageIndex == 6) || ((mainPageIndex == 7 || mainPageIndex == 5) && mainStatus != MoveStatus.none));
+            SetMainPageVisible(7, (mainPageIndex == 7) || (mainPageIndex == 6 && mainStatus != MoveStatus.none));
         }
 
         //-------------------------------------------------------
@@ -982,6 +984,7 @@ namespace DiamondCaves.menu
             SetBonusPageVisible(0, (bonusPageIndex == 0) || bonusStatus != MoveStatus.none);
             SetBonusPageVisible(1, (bonusPageIndex == 1) || bonusStatus != MoveStatus.none);
             SetBonusPageVisible(2, (bonusPageIndex == 2) || bonusStatus != MoveStatus.none);
+            SetBonusPageVisible(3, (bonusPageIndex == 3) || bonusStatus != MoveStatus.none);
         }
 
         //-------------------------------------------------------
@@ -1158,6 +1161,9 @@ namespace DiamondCaves.menu
                         int inc;
                         switch (Collection.CollectionSize)
                         {
+                            case dcCollection.ColSize.veryLarge:
+                                inc = 7;
+                                break;
                             case dcCollection.ColSize.large:
                                 inc = 5;
                                 break;
@@ -1187,6 +1193,9 @@ namespace DiamondCaves.menu
                         int inc;
                         switch (Collection.CollectionSize)
                         {
+                            case dcCollection.ColSize.veryLarge:
+                                inc = 3;
+                                break;
                             case dcCollection.ColSize.large:
                                 inc = 2;
                                 break;
@@ -1347,6 +1356,10 @@ namespace DiamondCaves.menu
                     return main5;
                 case 5:
                     return main6;
+                case 6:
+                    return main7;
+                case 7:
+                    return main8;
             }
             return main1;
         }
@@ -1362,6 +1375,8 @@ namespace DiamondCaves.menu
                     return bonus2;
                 case 2:
                     return bonus3;
+                case 3:
+                    return bonus4;
             }
             return bonus1;
         }
@@ -1565,6 +1580,9 @@ namespace DiamondCaves.menu
                     int lastBonus;
                     switch (Collection.CollectionSize)
                     {
+                        case dcCollection.ColSize.veryLarge:
+                            last = 7; lastBonus = 3;
+                            break;
                         case dcCollection.ColSize.large:
                             last = 5; lastBonus = 2;
                             break;
