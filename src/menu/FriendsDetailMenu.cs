@@ -156,7 +156,7 @@ namespace DiamondCaves.menu {
         internal override bool ClickId(int id, object tag) {
             if (MessageVisible) {
                 switch (id) {
-                    case 1000:
+                    case msgOk:
                         HideMessage();
                         if (confirmRemove) {
                             confirmRemove = false;
@@ -164,7 +164,7 @@ namespace DiamondCaves.menu {
                             gameEngine.dcXnaGameBase.myLeaderboard.RemoveFriend(friend.friendID);
                         }
                         return true;
-                    case 1001:
+                    case msgCancel:
                         HideMessage();
                         confirmRemove = false;
                         return true;

@@ -133,10 +133,10 @@ namespace DiamondCaves.menu {
         internal override bool ClickId(int id, object tag) {
             if (MessageVisible) {
                 switch (id) {
-                    case 1000:
+                    case msgOk:
                         HideMessage();
                         return true;
-                    case 1001:
+                    case msgCancel:
                         HideMessage();
                         return true;
                 }

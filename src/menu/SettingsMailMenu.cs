@@ -355,8 +355,8 @@ namespace DiamondCaves.menu
             {
                 switch (id)
                 {
-                    case 1000:
-                    case 1001:
+                    case msgOk:
+                    case msgCancel:
                         HideMessage();
                         if (quitAfterMessage){ OnBackClick?.Invoke(this, menuHelper.dcEvent.withoutTouch); }
                         return true;

@@ -385,8 +385,8 @@ namespace DiamondCaves.menu {
 			// other click is refused.
 			if(MessageVisible) {
 				switch(id) {
-					case 1000:
-					case 1001:
+					case msgOk:
+					case msgCancel:
 						HideMessage();
 						return true;
 					default:
