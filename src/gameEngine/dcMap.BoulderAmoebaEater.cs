@@ -21,7 +21,7 @@ namespace DiamondCaves.gameEngine
         case 0:
           // The sound only plays when the boulder was 41 and the cell below is not Feld class 83,
           // so a boulder that keeps dropping into a class-83 cell stays silent.
-          if (this.Map.Get(x, y) == 41 && dcTester.Feld.Test((short) this.Map.Get(x, y + 1)) != 83) this.NewSoundVisible(2, x, y);
+          if (this.Map.Get(x, y) == 41 && dcTester.Feld.Test(this.Map.Get(x, y + 1)) != 83) this.NewSoundVisible(2, x, y);
 
           this.Map.fMap[x, y] = 0;
           // Clearing the search flag drops this cell from the next scan, because a resting boulder
@@ -50,7 +50,7 @@ namespace DiamondCaves.gameEngine
           {
             // A slide needs the side cell to be class 83 and the cell below it to be class 83 or
             // higher. Cases 5, 25, 10, 2 and 20 require exactly 83 for that lower cell.
-            if (dcTester.Feld.Test((short) this.Map.Get(x - 1, y)) == 83 && dcTester.Feld.Test((short) this.Map.Get(x - 1, y + 1)) >= 83)
+            if (dcTester.Feld.Test(this.Map.Get(x - 1, y)) == 83 && dcTester.Feld.Test(this.Map.Get(x - 1, y + 1)) >= 83)
             {
               // Leftward moves write the left cell with SetMap1 and flag it, while rightward moves
               // use SetMap0 and set no flag. The scan order presumably reaches the right cell
@@ -59,7 +59,7 @@ namespace DiamondCaves.gameEngine
               this.Map.fMap[x, y] = 2;
               this.SearchMap.Set(x - 1, y, true);
             }
-            else if (dcTester.Feld.Test((short) this.Map.Get(x + 1, y)) == 83 && dcTester.Feld.Test((short) this.Map.Get(x + 1, y + 1)) >= 83)
+            else if (dcTester.Feld.Test(this.Map.Get(x + 1, y)) == 83 && dcTester.Feld.Test(this.Map.Get(x + 1, y + 1)) >= 83)
             {
               this.Map.fMap[x, y] = 26;
               this.SetMap0(x + 1, y, 17);
@@ -72,12 +72,12 @@ namespace DiamondCaves.gameEngine
           }
           else
           {
-            if (dcTester.Feld.Test((short) this.Map.Get(x + 1, y)) == 83 && dcTester.Feld.Test((short) this.Map.Get(x + 1, y + 1)) >= 83)
+            if (dcTester.Feld.Test(this.Map.Get(x + 1, y)) == 83 && dcTester.Feld.Test(this.Map.Get(x + 1, y + 1)) >= 83)
             {
               this.Map.fMap[x, y] = 26;
               this.SetMap0(x + 1, y, 17);
             }
-            else if (dcTester.Feld.Test((short) this.Map.Get(x - 1, y)) == 83 && dcTester.Feld.Test((short) this.Map.Get(x - 1, y + 1)) >= 83)
+            else if (dcTester.Feld.Test(this.Map.Get(x - 1, y)) == 83 && dcTester.Feld.Test(this.Map.Get(x - 1, y + 1)) >= 83)
             {
               this.SetMap1(x - 1, y, 10);
               this.Map.fMap[x, y] = 2;
@@ -100,13 +100,13 @@ namespace DiamondCaves.gameEngine
             this.SetMap0(x, y + 1, 1187);
             this.SearchMap.Set(x, y + 1, true);
           }
-          else if (dcTester.Feld.Test((short) this.Map.Get(x - 1, y)) == 83 && dcTester.Feld.Test((short) this.Map.Get(x - 1, y + 1)) == 83)
+          else if (dcTester.Feld.Test(this.Map.Get(x - 1, y)) == 83 && dcTester.Feld.Test(this.Map.Get(x - 1, y + 1)) == 83)
           {
             this.SetMap1(x - 1, y, 10);
             this.Map.fMap[x, y] = 2;
             this.SearchMap.Set(x - 1, y, true);
           }
-          else if (dcTester.Feld.Test((short) this.Map.Get(x + 1, y)) == 83 && dcTester.Feld.Test((short) this.Map.Get(x + 1, y + 1)) == 83)
+          else if (dcTester.Feld.Test(this.Map.Get(x + 1, y)) == 83 && dcTester.Feld.Test(this.Map.Get(x + 1, y + 1)) == 83)
           {
             this.Map.fMap[x, y] = 26;
             this.SetMap0(x + 1, y, 17);
@@ -121,13 +121,13 @@ namespace DiamondCaves.gameEngine
             this.SetMap0(x, y + 1, 1587);
             this.SearchMap.Set(x, y + 1, true);
           }
-          else if (dcTester.Feld.Test((short) this.Map.Get(x - 1, y)) == 83 && dcTester.Feld.Test((short) this.Map.Get(x - 1, y + 1)) == 83)
+          else if (dcTester.Feld.Test(this.Map.Get(x - 1, y)) == 83 && dcTester.Feld.Test(this.Map.Get(x - 1, y + 1)) == 83)
           {
             this.SetMap1(x - 1, y, 10);
             this.Map.fMap[x, y] = 2;
             this.SearchMap.Set(x - 1, y, true);
           }
-          else if (dcTester.Feld.Test((short) this.Map.Get(x + 1, y)) == 83 && dcTester.Feld.Test((short) this.Map.Get(x + 1, y + 1)) == 83)
+          else if (dcTester.Feld.Test(this.Map.Get(x + 1, y)) == 83 && dcTester.Feld.Test(this.Map.Get(x + 1, y + 1)) == 83)
           {
             this.Map.fMap[x, y] = 26;
             this.SetMap0(x + 1, y, 17);
@@ -147,13 +147,13 @@ namespace DiamondCaves.gameEngine
             this.NewSoundVisible(18, x, y);
             this.NutCracked++;
           }
-          else if (dcTester.Feld.Test((short) this.Map.Get(x - 1, y)) == 83 && dcTester.Feld.Test((short) this.Map.Get(x - 1, y + 1)) == 83)
+          else if (dcTester.Feld.Test(this.Map.Get(x - 1, y)) == 83 && dcTester.Feld.Test(this.Map.Get(x - 1, y + 1)) == 83)
           {
             this.SetMap1(x - 1, y, 10);
             this.Map.fMap[x, y] = 2;
             this.SearchMap.Set(x - 1, y, true);
           }
-          else if (dcTester.Feld.Test((short) this.Map.Get(x + 1, y)) == 83 && dcTester.Feld.Test((short) this.Map.Get(x + 1, y + 1)) == 83)
+          else if (dcTester.Feld.Test(this.Map.Get(x + 1, y)) == 83 && dcTester.Feld.Test(this.Map.Get(x + 1, y + 1)) == 83)
           {
             this.Map.fMap[x, y] = 26;
             this.SetMap0(x + 1, y, 17);
@@ -172,13 +172,13 @@ namespace DiamondCaves.gameEngine
             this.NewSoundVisible(11, x, y);
             this.DiamondsDestroyed++;
           }
-          else if (dcTester.Feld.Test((short) this.Map.Get(x - 1, y)) == 83 && dcTester.Feld.Test((short) this.Map.Get(x - 1, y + 1)) == 83)
+          else if (dcTester.Feld.Test(this.Map.Get(x - 1, y)) == 83 && dcTester.Feld.Test(this.Map.Get(x - 1, y + 1)) == 83)
           {
             this.SetMap1(x - 1, y, 10);
             this.Map.fMap[x, y] = 2;
             this.SearchMap.Set(x - 1, y, true);
           }
-          else if (dcTester.Feld.Test((short) this.Map.Get(x + 1, y)) == 83 && dcTester.Feld.Test((short) this.Map.Get(x + 1, y + 1)) == 83)
+          else if (dcTester.Feld.Test(this.Map.Get(x + 1, y)) == 83 && dcTester.Feld.Test(this.Map.Get(x + 1, y + 1)) == 83)
           {
             this.Map.fMap[x, y] = 26;
             this.SetMap0(x + 1, y, 17);
@@ -195,13 +195,13 @@ namespace DiamondCaves.gameEngine
             this.NewSoundVisible(52, x, y);
             this.PearlsDestroyed++;
           }
-          else if (dcTester.Feld.Test((short) this.Map.Get(x - 1, y)) == 83 && dcTester.Feld.Test((short) this.Map.Get(x - 1, y + 1)) == 83)
+          else if (dcTester.Feld.Test(this.Map.Get(x - 1, y)) == 83 && dcTester.Feld.Test(this.Map.Get(x - 1, y + 1)) == 83)
           {
             this.SetMap1(x - 1, y, 10);
             this.Map.fMap[x, y] = 2;
             this.SearchMap.Set(x - 1, y, true);
           }
-          else if (dcTester.Feld.Test((short) this.Map.Get(x + 1, y)) == 83 && dcTester.Feld.Test((short) this.Map.Get(x + 1, y + 1)) == 83)
+          else if (dcTester.Feld.Test(this.Map.Get(x + 1, y)) == 83 && dcTester.Feld.Test(this.Map.Get(x + 1, y + 1)) == 83)
           {
             this.Map.fMap[x, y] = 26;
             this.SetMap0(x + 1, y, 17);
@@ -222,7 +222,7 @@ namespace DiamondCaves.gameEngine
           looptype = dcConsts.tConveyorBeltMove.BeltStopBeforeLeft;
           // The class is read again from the cell below to pick the colour whose direction is
           // used: 13 for the g belt, 18 for r, 19 for b and 22 for y.
-          switch (dcTester.Boulder.Test((short) this.Map.Get(x, y + 1)))
+          switch (dcTester.Boulder.Test(this.Map.Get(x, y + 1)))
           {
             case 13:
               looptype = this.BeltgDirection;
@@ -240,13 +240,13 @@ namespace DiamondCaves.gameEngine
           
           // A boulder is carried only when the belt moves and the cell in the travel direction is
           // free (class 83). A blocked or stopped belt leaves it resting.
-          if (looptype == dcConsts.tConveyorBeltMove.BeltMoveLeft && dcTester.Feld.Test((short)this.Map.Get(x - 1, y)) == 83)
+          if (looptype == dcConsts.tConveyorBeltMove.BeltMoveLeft && dcTester.Feld.Test(this.Map.Get(x - 1, y)) == 83)
           {
             this.SetMap1(x - 1, y, 188);
             this.Map.fMap[x, y] = 197;
             this.SearchMap.Set(x - 1, y, true);
           }
-          else if (looptype == dcConsts.tConveyorBeltMove.BeltMoveRight && dcTester.Feld.Test((short) this.Map.Get(x + 1, y)) == 83)
+          else if (looptype == dcConsts.tConveyorBeltMove.BeltMoveRight && dcTester.Feld.Test(this.Map.Get(x + 1, y)) == 83)
           {
             this.SetMap0(x + 1, y, 178);
             this.Map.fMap[x, y] = 170;
@@ -319,7 +319,7 @@ namespace DiamondCaves.gameEngine
             this.Map.fMap[x, y] = 61;
             // The creature cell takes one of two values depending on whether it is Feld class 72.
             // This case sets no search flag, unlike its siblings.
-            if (dcTester.Feld.Test((short) this.Map.fMap[x, y + 1]) == 72
+            if (dcTester.Feld.Test(this.Map.fMap[x, y + 1]) == 72
               )
               this.SetMap0(x, y + 1, 6363);
             else this.SetMap0(x, y + 1, 6356);
@@ -349,7 +349,7 @@ namespace DiamondCaves.gameEngine
             {
               this.WallActive = true;
               this.Map.fMap[x, y] = 43;
-              if (dcTester.Feld.Test((short) this.Map.Get(x, y + 2)) == 83)
+              if (dcTester.Feld.Test(this.Map.Get(x, y + 2)) == 83)
               {
                 this.SetMap0(x, y + 2, 536);
                 this.SearchMap.Set(x, y + 1, true);
@@ -384,7 +384,7 @@ namespace DiamondCaves.gameEngine
               this.Map.fMap[x, y] = 0;
               break;
             case 195:
-              if (dcTester.Feld.Test((short) this.Map.Get(x - 1, y)) == 83)
+              if (dcTester.Feld.Test(this.Map.Get(x - 1, y)) == 83)
               {
                 this.SetMap1(x - 1, y, 188);
                 this.Map.fMap[x, y] = 197;
@@ -393,7 +393,7 @@ namespace DiamondCaves.gameEngine
 
               break;
             case 186:
-              if (dcTester.Feld.Test((short) this.Map.Get(x + 1, y)) == 83)
+              if (dcTester.Feld.Test(this.Map.Get(x + 1, y)) == 83)
               {
                 this.SetMap0(x + 1, y, 178);
                 this.Map.fMap[x, y] = 170;
@@ -445,7 +445,7 @@ namespace DiamondCaves.gameEngine
         // Any unlisted class settles the boulder; the landing sound is skipped when the cell below
         // is class 83.
         default:
-          if (this.Map.fMap[x, y] == 41 && dcTester.Feld.Test((short) this.Map.Get(x, y + 1)) != 83) this.NewSoundVisible(2, x, y);
+          if (this.Map.fMap[x, y] == 41 && dcTester.Feld.Test(this.Map.Get(x, y + 1)) != 83) this.NewSoundVisible(2, x, y);
 
           this.Map.fMap[x, y] = 0;
           this.SearchMap.fSearchMap[x, y] = false;
@@ -463,7 +463,7 @@ namespace DiamondCaves.gameEngine
         switch (this.rnd.NewInt(4))
         {
           case 0:
-            if (dcTester.Bomb.Test((short) this.Map.Get(x, y - 1)) >= 11)
+            if (dcTester.Bomb.Test(this.Map.Get(x, y - 1)) >= 11)
             {
               // Upward and leftward growth uses SetMap1 and rightward and downward growth uses
               // SetMap0, matching the direction convention in Loop1Boulder. The CheckEarth calls
@@ -477,7 +477,7 @@ namespace DiamondCaves.gameEngine
 
             break;
           case 1:
-            if (dcTester.Bomb.Test((short) this.Map.Get(x, y + 1)) >= 11)
+            if (dcTester.Bomb.Test(this.Map.Get(x, y + 1)) >= 11)
             {
               this.SetMap0(x, y + 1, 3301);
               this.CheckEarthLeft(x - 1, y + 1);
@@ -488,7 +488,7 @@ namespace DiamondCaves.gameEngine
 
             break;
           case 2:
-            if (dcTester.Bomb.Test((short) this.Map.Get(x - 1, y)) >= 11)
+            if (dcTester.Bomb.Test(this.Map.Get(x - 1, y)) >= 11)
             {
               this.SetMap1(x - 1, y, 3302);
               this.CheckEarthUp(x - 1, y - 1);
@@ -499,7 +499,7 @@ namespace DiamondCaves.gameEngine
 
             break;
           case 3:
-            if (dcTester.Bomb.Test((short) this.Map.Get(x + 1, y)) >= 11)
+            if (dcTester.Bomb.Test(this.Map.Get(x + 1, y)) >= 11)
             {
               this.SetMap0(x + 1, y, 3301);
               this.SearchMap.Set(x + 1, y, true);
@@ -521,7 +521,7 @@ namespace DiamondCaves.gameEngine
         switch (this.rnd.NewInt(4))
         {
           case 0:
-            if (dcTester.Bomb.Test((short) this.Map.Get(x, y - 1)) >= 11)
+            if (dcTester.Bomb.Test(this.Map.Get(x, y - 1)) >= 11)
             {
               this.SetMap1(x, y - 1, 3602);
               this.CheckEarthUp(x, y - 2);
@@ -532,7 +532,7 @@ namespace DiamondCaves.gameEngine
 
             break;
           case 1:
-            if (dcTester.Bomb.Test((short) this.Map.Get(x, y + 1)) >= 11)
+            if (dcTester.Bomb.Test(this.Map.Get(x, y + 1)) >= 11)
             {
               this.SetMap0(x, y + 1, 3601);
               this.CheckEarthLeft(x - 1, y + 1);
@@ -543,7 +543,7 @@ namespace DiamondCaves.gameEngine
 
             break;
           case 2:
-            if (dcTester.Bomb.Test((short) this.Map.Get(x - 1, y)) >= 11)
+            if (dcTester.Bomb.Test(this.Map.Get(x - 1, y)) >= 11)
             {
               this.SetMap1(x - 1, y, 3602);
               this.CheckEarthUp(x - 1, y - 1);
@@ -554,7 +554,7 @@ namespace DiamondCaves.gameEngine
 
             break;
           case 3:
-            if (dcTester.Bomb.Test((short) this.Map.Get(x + 1, y)) >= 11)
+            if (dcTester.Bomb.Test(this.Map.Get(x + 1, y)) >= 11)
             {
               this.SetMap0(x + 1, y, 3601);
               this.SearchMap.Set(x + 1, y, true);
@@ -581,7 +581,7 @@ namespace DiamondCaves.gameEngine
         switch (r)
         {
           case 0:
-            int up = dcTester.Feld.Test((short) this.Map.Get(x, y - 1));
+            int up = dcTester.Feld.Test(this.Map.Get(x, y - 1));
             // Class 3 is eaten and counted in DiamondsEaten, class 83 is entered, and classes 19
             // and 20 hold a player. Anything else turns the eater to 5907 with sound 3.
             if (up == 3)
@@ -624,7 +624,7 @@ namespace DiamondCaves.gameEngine
 
             break;
           case 1:
-            int right = dcTester.Feld.Test((short) this.Map.Get(x + 1, y));
+            int right = dcTester.Feld.Test(this.Map.Get(x + 1, y));
             switch (right)
             {
               case 3:
@@ -667,7 +667,7 @@ namespace DiamondCaves.gameEngine
             break;
 
           case 2:
-            int down = dcTester.Feld.Test((short) this.Map.Get(x, y + 1));
+            int down = dcTester.Feld.Test(this.Map.Get(x, y + 1));
             switch (down)
             {
               case 83:
@@ -719,7 +719,7 @@ namespace DiamondCaves.gameEngine
             break;
 
           case 3:
-            int left = dcTester.Feld.Test((short) this.Map.Get(x - 1, y));
+            int left = dcTester.Feld.Test(this.Map.Get(x - 1, y));
             switch (left)
             {
               case 3:
@@ -767,7 +767,7 @@ namespace DiamondCaves.gameEngine
         switch (phase)
         {
           case 25:
-            int up = dcTester.Feld.Test((short) this.Map.Get(x, y - 1));
+            int up = dcTester.Feld.Test(this.Map.Get(x, y - 1));
             if (up == 3)
             {
               this.SetMap1(x, y - 1, 5924);
@@ -808,7 +808,7 @@ namespace DiamondCaves.gameEngine
 
             break;
           case 26:
-            int right = dcTester.Feld.Test((short) this.Map.Get(x + 1, y));
+            int right = dcTester.Feld.Test(this.Map.Get(x + 1, y));
             switch (right)
             {
               case 3:
@@ -851,7 +851,7 @@ namespace DiamondCaves.gameEngine
             break;
 
           case 27:
-            int down = dcTester.Feld.Test((short) this.Map.Get(x, y + 1));
+            int down = dcTester.Feld.Test(this.Map.Get(x, y + 1));
             switch (down)
             {
               case 83:
@@ -901,7 +901,7 @@ namespace DiamondCaves.gameEngine
             break;
 
           case 28:
-            int left = dcTester.Feld.Test((short) this.Map.Get(x - 1, y));
+            int left = dcTester.Feld.Test(this.Map.Get(x - 1, y));
             switch (left)
             {
               case 3:

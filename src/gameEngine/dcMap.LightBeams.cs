@@ -20,7 +20,7 @@ namespace DiamondCaves.gameEngine
             for (var j = x - 1; ; j--)
             {
                 // An 'S' cell becomes a plain horizontal green beam cell.
-                if ((int)dcTester.Feld.Test(Map.Get(j, y)) == 'S')
+                if (dcTester.Feld.Test(Map.Get(j, y)) == 'S')
                 {                    
                     Map.Set(j, y, 8104);
                     // Only the newest cell stays flagged in SearchMap. Clearing the previous cell
@@ -78,7 +78,7 @@ namespace DiamondCaves.gameEngine
             // Unbounded like the left walk; it stops only at a blocking cell.
             for (var j = x + 1; ; j++)
             {
-                if ((int)dcTester.Feld.Test(Map.Get(j, y)) == 'S')
+                if (dcTester.Feld.Test(Map.Get(j, y)) == 'S')
                 {
                     Map.Set(j, y, 8104);
                     SearchMap.Set(j, y, true);
@@ -128,7 +128,7 @@ namespace DiamondCaves.gameEngine
             // That includes its own 8112, so it never runs back over itself.
             for (var j = y - 1; ; j--)
             {
-                if ((int)dcTester.Feld.Test(Map.Get(x, j)) == 'S')
+                if (dcTester.Feld.Test(Map.Get(x, j)) == 'S')
                 {
                     Map.Set(x, j, 8112);
                     SearchMap.Set(x, j, true);
@@ -179,7 +179,7 @@ namespace DiamondCaves.gameEngine
             // Unbounded; it stops only at a blocking cell.
             for (var j = y + 1; ; j++)
             {
-                if ((int)dcTester.Feld.Test(Map.Get(x, j)) == 'S')
+                if (dcTester.Feld.Test(Map.Get(x, j)) == 'S')
                 {
                     Map.Set(x, j, 8112);
                     SearchMap.Set(x, j, true);
@@ -229,7 +229,7 @@ namespace DiamondCaves.gameEngine
             // also ends it.
             for (var j = x - 1; ; j--)
             {
-                if ((int)dcTester.Feld.Test(Map.Get(j, y)) == 'S')
+                if (dcTester.Feld.Test(Map.Get(j, y)) == 'S')
                 {
                     Map.Set(j, y, 8111);
                     SearchMap.Set(j, y, true);
@@ -277,7 +277,7 @@ namespace DiamondCaves.gameEngine
             // Unbounded; it stops only at a blocking cell.
             for (var j = x + 1; ; j++)
             {
-                if ((int)dcTester.Feld.Test(Map.Get(j, y)) == 'S')
+                if (dcTester.Feld.Test(Map.Get(j, y)) == 'S')
                 {
                     Map.Set(j, y, 8111);
                     SearchMap.Set(j, y, true);
@@ -326,7 +326,7 @@ namespace DiamondCaves.gameEngine
             // Ends at the first cell that is neither 'S' nor a horizontal beam code.
             for (var j = y - 1; ; j--)
             {
-                if ((int)dcTester.Feld.Test(Map.Get(x, j)) == 'S')
+                if (dcTester.Feld.Test(Map.Get(x, j)) == 'S')
                 {
                     Map.Set(x, j, 8119);
                     SearchMap.Set(x, j, true);
@@ -377,7 +377,7 @@ namespace DiamondCaves.gameEngine
             // Unbounded; it stops only at a blocking cell.
             for (var j = y + 1; ; j++)
             {
-                if ((int)dcTester.Feld.Test(Map.Get(x, j)) == 'S')
+                if (dcTester.Feld.Test(Map.Get(x, j)) == 'S')
                 {
                     Map.Set(x, j, 8119);
                     SearchMap.Set(x, j, true);
@@ -426,7 +426,7 @@ namespace DiamondCaves.gameEngine
             // Ends at the first cell that is neither 'S' nor a vertical beam code.
             for (var j = x - 1; ; j--)
             {
-                if ((int)dcTester.Feld.Test(Map.Get(j, y)) == 'S')
+                if (dcTester.Feld.Test(Map.Get(j, y)) == 'S')
                 {
                     Map.Set(j, y, 8118);
                     SearchMap.Set(j, y, true);
@@ -476,7 +476,7 @@ namespace DiamondCaves.gameEngine
             // Unbounded; it stops only at a blocking cell.
             for (var j = x + 1; ; j++)
             {
-                if ((int)dcTester.Feld.Test(Map.Get(j, y)) == 'S')
+                if (dcTester.Feld.Test(Map.Get(j, y)) == 'S')
                 {
                     Map.Set(j, y, 8118);
                     SearchMap.Set(j, y, true);
@@ -525,7 +525,7 @@ namespace DiamondCaves.gameEngine
             // Ends at the first cell that is neither 'S' nor a horizontal beam code.
             for (var j = y - 1; ; j--)
             {
-                if ((int)dcTester.Feld.Test(Map.Get(x, j)) == 'S')
+                if (dcTester.Feld.Test(Map.Get(x, j)) == 'S')
                 {
                     Map.Set(x, j, 8126);
                     SearchMap.Set(x, j, true);
@@ -574,7 +574,7 @@ namespace DiamondCaves.gameEngine
             // Unbounded; it stops only at a blocking cell.
             for (var j = y + 1; ; j++)
             {
-                if ((int)dcTester.Feld.Test(Map.Get(x, j)) == 'S')
+                if (dcTester.Feld.Test(Map.Get(x, j)) == 'S')
                 {
                     Map.Set(x, j, 8126);
                     SearchMap.Set(x, j, true);
@@ -623,7 +623,7 @@ namespace DiamondCaves.gameEngine
             // Ends at the first cell that is neither 'S' nor a vertical beam code.
             for (var j = x - 1; ; j--)
             {
-                if ((int)dcTester.Feld.Test(Map.Get(j, y)) == 'S')
+                if (dcTester.Feld.Test(Map.Get(j, y)) == 'S')
                 {
                     Map.Set(j, y, 8125);
                     SearchMap.Set(j, y, true);
@@ -673,7 +673,7 @@ namespace DiamondCaves.gameEngine
             // Unbounded; it stops only at a blocking cell.
             for (var j = x + 1; ; j++)
             {
-                if ((int)dcTester.Feld.Test(Map.Get(j, y)) == 'S')
+                if (dcTester.Feld.Test(Map.Get(j, y)) == 'S')
                 {
                     Map.Set(j, y, 8125);
                     SearchMap.Set(j, y, true);

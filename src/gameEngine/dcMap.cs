@@ -678,7 +678,7 @@ namespace DiamondCaves.gameEngine
                 ** return wenn Player zerst?t, true sonst false
             */
 
-            switch ((int)dcTester.Explo.Test(Map.Get(x, y)))
+            switch (dcTester.Explo.Test(Map.Get(x, y)))
             {
                 // A class 7 cell takes m2 like an empty cell, and its neighbours on the blast's
                 // outer edge are then re-checked through CheckEarth*. For example, which = 0
@@ -1154,7 +1154,7 @@ namespace DiamondCaves.gameEngine
         {
             short a = 0;
             short b = 0;
-            switch ((int)dcTester.Feld.Test(Map.Get(x, y)))
+            switch (dcTester.Feld.Test(Map.Get(x, y)))
             {
                 case 2:
                     a = 600;
