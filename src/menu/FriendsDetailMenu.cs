@@ -64,7 +64,7 @@ namespace DiamondCaves.menu {
             // or confirmation text replaces it.
             SetMessageText(new string[] { string.Empty });
 
-            OnInputFinished += SettingsMenu_OnInputFinished;
+            OnInputFinished += FriendsDetailMenu_OnInputFinished;
         }
 
         /// <summary>
@@ -93,7 +93,7 @@ namespace DiamondCaves.menu {
         /// confirmed or cancelled. The new alias is kept until AliasChangeCompleted reports the
         /// result.
         /// </summary>
-        private void SettingsMenu_OnInputFinished(object sender, dcKeyboardMenu.InputFinishedEventArgs e) {
+        private void FriendsDetailMenu_OnInputFinished(object sender, dcKeyboardMenu.InputFinishedEventArgs e) {
             if (e.ok) {
                 newAlias = e.text;
                 wait.Visible = true;

@@ -60,7 +60,7 @@ namespace DiamondCaves.menu {
             fControls.Add(wait);
             wait.Visible = false;
 
-            OnInputFinished += SettingsMenu_OnInputFinished;
+            OnInputFinished += FriendsInviteMenu_OnInputFinished;
         }
         internal void Finish() {
             HideMenu();
@@ -72,7 +72,7 @@ namespace DiamondCaves.menu {
         /// cannot stay visible next to new ones. The rows are restored either way because they were
         /// hidden when the keyboard opened.
         /// </summary>
-        private void SettingsMenu_OnInputFinished(object sender, dcKeyboardMenu.InputFinishedEventArgs e) {
+        private void FriendsInviteMenu_OnInputFinished(object sender, dcKeyboardMenu.InputFinishedEventArgs e) {
             if (e.ok) {
                 searchText.Text = e.text;
                 wait.Visible = true;
