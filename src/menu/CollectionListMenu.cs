@@ -239,6 +239,12 @@ namespace DiamondCaves.menu
                         {
                             NewIndex(colIndex - 1);
                         }
+                        else
+                        {
+                            // A drag reversed at the first collection: back onto it.
+                            MoveCtrls(-dcXnaGameBase.widthDiv2);
+                            NewIndex(colIndex);
+                        }
                     }
                     break;
                 case MoveStatus.higher:
@@ -266,6 +272,11 @@ namespace DiamondCaves.menu
                         {
                             NewIndex(colIndex + 1);
                         }
+                        else
+                        {
+                            MoveCtrls(dcXnaGameBase.widthDiv2);
+                            NewIndex(colIndex);
+                        }
                     }
                     break;
             }
@@ -289,6 +300,8 @@ namespace DiamondCaves.menu
             if (is2PlayerGame != dcXnaGameBase.myInput.Is2PlayerGame)
             {
                 is2PlayerGame = dcXnaGameBase.myInput.Is2PlayerGame;
+                // The new controls get their graphics at the next InitGfx.
+                initFinished = false;
 
                 // Order of fControls matters: Click walks this list front to back, so back and
                 // help are hit-tested first and the side rectangles last.
@@ -655,8 +668,9 @@ namespace DiamondCaves.menu
 
         internal override void KeyMenuLeft()
         {
-            // Left and right paging only work while the focus is on the collection, not on back.
-            if (fActiveControl != null && fActiveControl.Id == click_col)
+            // Left and right paging only work while the focus is on the collection, not on back,
+            // and, as for the arrows, not while a slide is running.
+            if (fActiveControl != null && fActiveControl.Id == click_col && moveStatus == MoveStatus.none)
             {
                 DecIndex(dcXnaGameBase.widthDiv4 / 2);
             }
@@ -664,7 +678,7 @@ namespace DiamondCaves.menu
 
         internal override void KeyMenuRight()
         {
-            if (fActiveControl != null && fActiveControl.Id == click_col)
+            if (fActiveControl != null && fActiveControl.Id == click_col && moveStatus == MoveStatus.none)
             {
                 IncIndex(-dcXnaGameBase.widthDiv4 / 2);
             }
@@ -715,8 +729,8 @@ namespace DiamondCaves.menu
         #region IMenuInit Members
 
         /// <summary>
-        /// Graphics for the collection controls are created once; controls built by a later
-        /// RefreshCollections are not initialised by this method again.
+        /// Graphics for the collection controls are created once after each RefreshCollections
+        /// that builds them.
         /// </summary>
         void IMenuInit.InitGfx(GraphicsDevice gd, SpriteBatch spriteBatch)
         {

@@ -107,6 +107,42 @@ namespace dc5Droid.Tests
         }
 
         [Fact]
+        public void CollectionListPagingEndsOnACentredCollection()
+        {
+            fGame.Run(() =>
+            {
+                // The shipped collection twice, so the list has a second page.
+                dcXnaGameBase.myCollections.Add(dcXnaGameBase.myCollections[0]);
+                try
+                {
+                    using CollectionListMenu list = new CollectionListMenu(dcXnaGameBase.myGfx.myGraphicsDevice);
+                    int centred = dcXnaGameBase.width / 4;
+
+                    // Toward the second collection, then back past the threshold and let go.
+                    list.Drag(0, 0, -dcXnaScaler.Factor10 - 1, 0);
+                    list.Update(false);
+                    list.Drag(0, 0, dcXnaScaler.Factor10 + 1, 0);
+                    list.DragEnd(0, 0, 0, 0);
+                    for (int i = 0; i < 500; i++) list.Update(false);
+                    Assert.Equal(0, list.CollectionIndex);
+                    Assert.Equal(centred, list.ActiveControl.Rect.X);
+
+                    // Right pressed again while its slide runs pages once.
+                    list.KeyMenuRight();
+                    list.Update(false);
+                    list.KeyMenuRight();
+                    for (int i = 0; i < 50; i++) list.Update(false);
+                    Assert.Equal(1, list.CollectionIndex);
+                    Assert.Equal(centred, list.ActiveControl.Rect.X);
+                }
+                finally
+                {
+                    dcXnaGameBase.myCollections.RemoveAt(dcXnaGameBase.myCollections.Count - 1);
+                }
+            });
+        }
+
+        [Fact]
         public void InfoShowsTheStatisticsProgressHolds()
         {
             fGame.Run(() =>
